@@ -1,0 +1,45 @@
+using UnityEngine;
+[SerializeField]
+public enum Chacter
+{
+	/// <summary>
+	/// Negative values keep Coins and None apart from every unit kind, which start at 0.
+	/// </summary>
+	Coins = -2,
+	None = -1,
+	Peasants = 0,
+	Swordsmen = 10,
+	Pikemen = 15,
+	SergeantSwordsmen = 20,
+	Archers = 30,
+	EagleWarrior = 40,
+	ArmouredSwordsmen = 50,
+	Warlock = 60,
+	FeudalKnights = 70,
+	RoyalKnights = 80,
+	Wizards = 90,
+	RoyalGuards = 100,
+	Camp = 200,
+	ENA = 990,
+    ENA1 = 991,
+    ENB = 1000,
+    ENB1 = 1010,
+    ENC = 1100,
+    ENC1 =1101,
+    ENboss1 = 1150,
+    END = 1200,
+    ENboss2 = 1250,
+    ENE = 1300,
+    ENboss3 = 1350,
+    ENF = 1400,
+    ENboss4 = 1450,
+    ENG =1500,
+    ENboss5 = 1550,
+    ENH = 1600,
+    ENboss6 = 1650,
+    ENI = 1700,
+    ENJ = 1800,
+    ENK = 1900,
+    ENL = 2000,
+    EGate = 10000,
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+/// <summary>
+/// Values are implicit from 0, so reordering renumbers every member.
+/// </summary>
+public enum CollectEnum { num,
+shaded,
+chain,
+rock,
+grow,
+Treasure,
+Gobin};

@@ -1,0 +1,160 @@
+using UnityEngine;
+using System;
+using System.Collections;
+
+/// <summary>
+/// Throws rocks onto 3 to 6 random free tiles once 2 s after start, then at random intervals while
+/// time remains.
+/// </summary>
+public class boss2 : MonoBehaviour
+{
+    public CharacterBase chacterBase;
+    public GameObject panleRock;
+
+
+
+    BetterList<Vector2> creatPanlesPos=new BetterList<Vector2>();
+
+
+    void Start()
+    {
+        StartCoroutine(stt());
+        StartCoroutine(ramhaojiao(0));
+    }
+
+    IEnumerator stt()
+    {
+        yield return new WaitForSeconds(2);
+        if (!chacterBase.isdeath)
+        {
+            chacterBase._CharecterStates = CStates.start;
+            yield return new WaitForSeconds(0.6f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[0]);
+            yield return new WaitForSeconds(0.5f);
+
+            
+            crat();
+
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+
+            yield return new WaitForSeconds(1.5f);
+
+            JMFUtils.gm.notifyBoardHasChanged();
+        }
+
+    }
+
+   public void  crat()
+    {
+        creatPanlesPos.Clear();
+
+
+        // Int Random.Range excludes the upper bound, so this gives 3 to 6 rocks.
+        int aima =  (int)UnityEngine.Random.Range(3, 7);
+        for (int i = 0; i < aima; i++)
+        {
+
+            int x = UnityEngine.Random.Range(JMFUtils.gm.boardWMin, JMFUtils.gm.boardWMax);
+            int y = UnityEngine.Random.Range(JMFUtils.gm.boardHMin, JMFUtils.gm.boardHMax);
+
+            // Only a basic tile with an empty front and no suggested piece is taken; otherwise i--
+            // repeats the draw without counting it.
+            if (JMFUtils.gm.board[x, y].panel.pnd is BasicPanel &&
+                JMFUtils.gm.board[x, y].panelFront.pnd is EmptyPanel &&
+                !JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[x, y].piece.thisPiece))
+            {
+
+                creatPanlesPos.Add(new Vector2(x, y));
+
+                StartCoroutine(doPanle(x, y));
+            }
+            else
+            {
+                i--;
+            }
+        }
+
+
+
+    }
+
+    IEnumerator doPanle(int x, int y)
+    {
+        yield return new WaitForSeconds(UnityEngine.Random.Range(0f, 0.6f));
+
+        GameObject tep = (GameObject)GameObject.Instantiate(panleRock);
+
+        Vector3 newx = BattleManager.battleCam.WorldToScreenPoint(transform.position);
+        newx = Global.PazzleCam.ScreenToWorldPoint(newx);
+
+        // Lifetime equals the 0.7 s rise plus the 0.5 s drop, so the rock vanishes as the tile is
+        // covered.
+        GameObject.Destroy(tep, 1.2f);
+        // Starts 2 to 4 units left of and 2.5 above the boss's mapped position, at the same z as
+        // its landing point.
+        tep.transform.position = new Vector3(
+                                            newx.x- UnityEngine.Random.Range(2f, 4f),
+                                            newx.y + 2.5f,
+                                            -12);
+
+        tep.transform.localScale = new Vector3(0.2f, 0.2f, 1);
+
+        LeanTween.rotateAround(tep, Vector3.forward, UnityEngine.Random.Range(1000, 3000), 2);
+
+        LeanTween.moveY(tep, newx.y + 10f, 0.6f).setEase(LeanTweenType.easeOutBack);
+
+        yield return new WaitForSeconds(0.7f);
+
+        Vector3 newpos = JMFUtils.gm.board[x, y].position;
+        LeanTween.move(tep, new Vector3(newpos.x, newpos.y, -12), 0.5f).setEase(LeanTweenType.easeInOutCirc);
+        LeanTween.scale(tep, Vector3.one, 0.5f);
+
+        yield return new WaitForSeconds(0.5f);
+
+        // The tile front changes only once the rock has landed.
+        JMFUtils.gm.board[x, y].panelFront.setType(JMFUtils.gm.GetComponent<BoardLayout>().panelScripts[3], 0, true);
+
+        NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[1]);
+
+    }
+
+
+    IEnumerator ramhaojiao(float aa)
+    {
+        yield return new WaitForSeconds((UnityEngine.Random.Range(3,10))+aa);
+        // Waits 3 to 9 s, then acts with 4-in-10 odds and only while timeKeeper is below
+        // TimeGiven.
+        if (!chacterBase.isdeath && UnityEngine.Random.Range(0, 10) <=3&& JMFUtils.wc.timeKeeper<JMFUtils.wc.TimeGiven)
+        {
+
+
+            chacterBase._CharecterStates = CStates.start;
+            yield return new WaitForSeconds(0.6f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[0]);
+            yield return new WaitForSeconds(0.5f);
+
+            
+            crat();
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+            yield return new WaitForSeconds(0.2f);
+            NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss2Sd[2]);
+
+            yield return new WaitForSeconds(1.5f);
+
+            // The last rock lands at most 1.8 s after crat, before the 2.1 s waited here.
+            JMFUtils.gm.notifyBoardHasChanged();
+        }
+        // Re-arms every cycle whatever the outcome.
+        StartCoroutine(ramhaojiao(0));
+    }
+
+
+}
