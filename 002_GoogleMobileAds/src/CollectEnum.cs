@@ -2,7 +2,7 @@ using UnityEngine;
 /// <summary>
 /// Values are implicit from 0, so reordering renumbers every member.
 /// </summary>
-public enum CollectEnum { num,
+public enum CollectEnum { Score,
 shaded,
 chain,
 rock,

@@ -180,9 +180,9 @@ public class NumLv : MonoBehaviour {
 		nb.transform.localScale = new Vector3(0.02f, 0.02f, 0.02f);
 		
 		LeanTween.scale (nb, new Vector3(daxiao,daxiao,daxiao), 1.5f).setEase (LeanTweenType.easeSpring);
-		// Keys are zero-based, so level 1 reads "maxnum0" and "star0".
-		maxno = int.Parse (Global.stars ["maxnum" + (TheNum-1).ToString ()]);
-		gotStars = int.Parse (Global.stars ["star" + (TheNum-1).ToString ()]);
+		// Keys are the level number, so level 1 reads "maxnum1" and "star1".
+		maxno = int.Parse (Global.stars ["maxnum" + TheNum.ToString ()]);
+		gotStars = int.Parse (Global.stars ["star" + TheNum.ToString ()]);
 
 		doGotStars ();
 

@@ -12,5 +12,6 @@ public enum shopItems
     Life3,
     Life8,
     Life20,
-    Life50
+    Life50,
+    NoAds
 }

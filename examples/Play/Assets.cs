@@ -1,0 +1,48 @@
+// The host's asset database: what the scenes and prefabs of the engine's editor would hold, the least each job needs.
+// Art and sound are blank placeholders.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static partial class Assets
+{
+	public static void Register()
+	{
+		Engine.Scenes["index"] = Title;
+		Engine.Scenes["loading"] = () => Make<loadingSense>("loadingSense");
+	}
+
+	// Creates an object carrying the script T; the placeholders fill its null object fields.
+	public static T Make<T>(string name) where T : Component
+	{
+		return new GameObject(name).AddComponent<T>();
+	}
+
+	// Every clip field holds a blank clip; every clip array as many as the code indexes (at most 15).
+	static void Clips(AudioSourceScript a)
+	{
+		foreach (FieldInfo f in typeof(AudioSourceScript).GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.FieldType == typeof(AudioClip)) f.SetValue(a, new AudioClip { name = f.Name });
+			if (f.FieldType == typeof(AudioClip[]))
+			{
+				AudioClip[] clips = new AudioClip[15];
+				for (int i = 0; i < clips.Length; i++) clips[i] = new AudioClip { name = f.Name + i };
+				f.SetValue(a, clips);
+			}
+		}
+	}
+
+	static void Title()
+	{
+		if (GameObject.Find("AudioSource") == null)
+		{
+			GameObject audio = new GameObject("AudioSource");
+			audio.AddComponent<AudioSource>();
+			Clips(audio.AddComponent<AudioSourceScript>());
+			Make<LifeTimer>("LifeTimer");
+			Make<UmengManager>("UmengManager");
+		}
+		Make<index>("index");
+	}
+}
