@@ -5,10 +5,9 @@ using System.Reflection;
 public class AndroidPurchases {
 	public static shop BuyitemObj;
 
-	// Hands the answer for id to the open shop's own callback; no store is joined here, so it is unpaid.
+	// Asks the store for id and hands its answer to the open shop's own callback.
 	public static void PurchaseItem(string id){
-		Debug.Log("AndroidPurchases.PurchaseItem " + id);
-		answer(id, string.Empty, false);
+		Store.Purchase(id, answer);
 	}
 
 	static void answer(string id,string receipt,bool paid){

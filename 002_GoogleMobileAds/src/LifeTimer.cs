@@ -43,9 +43,11 @@ public class LifeTimer : MonoBehaviour {
 	}
 	
 	public static void NotificationMessage(string message, int hour, bool isRepeatDay) {
+		Debug.Log("NotificationMessage " + message + " at " + hour + ":00");
 	}
 
 	public static void NotificationMessage(string message, DateTime newDate, bool isRepeatDay) {
+		Debug.Log("NotificationMessage " + message + " at " + newDate);
 	}
 
 	void OnApplicationPause(bool paused)

@@ -55,6 +55,9 @@ public class maps : MonoBehaviour {
 	IEnumerator getprice() {
 		yield return new WaitForSeconds (0.5f);
 		if(!getpriceFlg){
+			foreach(string id in Store.prices.Keys)
+				shop.shopItemPriceLong[id]=Store.PriceLong(id);
+			getpriceFlg=true;
 		}
 	}
 	

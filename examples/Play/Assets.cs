@@ -10,7 +10,23 @@ public static partial class Assets
 	{
 		Engine.Scenes["index"] = Title;
 		Engine.Scenes["loading"] = () => Make<loadingSense>("loadingSense");
+		RegisterTitle();
+		RegisterMap();
+		RegisterArmy();
+		RegisterUpgrade();
+		RegisterBattle();
+		RegisterUnits();
+		RegisterExtras();
 	}
+
+	// Each part of the game registers its scenes and prefabs in its own file (Assets.<Part>.cs).
+	static partial void RegisterTitle();
+	static partial void RegisterMap();
+	static partial void RegisterArmy();
+	static partial void RegisterUpgrade();
+	static partial void RegisterBattle();
+	static partial void RegisterUnits();
+	static partial void RegisterExtras();
 
 	// Creates an object carrying the script T; the placeholders fill its null object fields.
 	public static T Make<T>(string name) where T : Component
@@ -43,6 +59,9 @@ public static partial class Assets
 			Make<LifeTimer>("LifeTimer");
 			Make<UmengManager>("UmengManager");
 		}
-		Make<index>("index");
+		index title = Make<index>("index");
+		// The title's UI camera: a popup over it turns it off and on again when it closes.
+		title.indexcam = Make<UICamera>("indexcam").gameObject.AddComponent<Camera>();
+		title.indexcam.transform.parent = title.transform;
 	}
 }

@@ -15,6 +15,8 @@ namespace UnityEngine
 		// Scene builders by name, and prefab builders by Resources path; both filled by the host.
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		public static readonly Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
+		// Fields ("Type.field") the placeholders leave null, where the script looks the object up itself when null.
+		public static readonly HashSet<string> LeaveNull = new HashSet<string>();
 		public static string SaveFolder = Path.Combine(Directory.GetCurrentDirectory(), "saves");
 		public static int frameCount;
 		internal static bool buildingAsset, loadingScene;
@@ -363,7 +365,7 @@ namespace UnityEngine
 					foreach (FieldInfo f in m.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 					{
 						Type t = f.FieldType;
-						if (f.GetValue(m) != null || t.IsAbstract || !(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) continue;
+						if (f.GetValue(m) != null || Engine.LeaveNull.Contains(f.DeclaringType.Name + "." + f.Name) || t.IsAbstract || !(t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))) continue;
 						if (t.Assembly != typeof(Engine).Assembly || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour)) continue;
 						GameObject child = new GameObject(f.Name);
 						child.transform.parent = g.transform;

@@ -1,0 +1,62 @@
+// The map part: scene `map` and the popups opened from it (lives, shop).
+using UnityEngine;
+
+public static partial class Assets
+{
+	// Stages drawn on the map: enough for the map's jobs.
+	const int MapStages = 10;
+
+	static partial void RegisterMap()
+	{
+		Engine.Scenes["map"] = MapScene;
+		// Both look up the map's "retimeShow" label while theirs is null.
+		Engine.LeaveNull.Add("LifeTimer.retimeShow");
+		Engine.LeaveNull.Add("NomoreCampsTit.retimeShow");
+		// The shop's four rows, joined to it.
+		Engine.Prefabs["UI/shop"] = go =>
+		{
+			shop s = go.AddComponent<shop>();
+			s.it1 = MapShopRow(s, "it1");
+			s.it2 = MapShopRow(s, "it2");
+			s.it3 = MapShopRow(s, "it3");
+			s.it4 = MapShopRow(s, "it4");
+			s.tips = new GameObject("tips");
+			s.tips.transform.parent = go.transform;
+			s.tips.SetActive(false);
+			s.tipsLable = MapChild<UILabel>(s.tips, "tipsLable");
+		};
+	}
+
+	static shopIT MapShopRow(shop s, string name)
+	{
+		shopIT row = MapChild<shopIT>(s.gameObject, name);
+		row.sp = s;
+		return row;
+	}
+
+	static T MapChild<T>(GameObject parent, string name) where T : Component
+	{
+		T c = Make<T>(name);
+		c.transform.parent = parent.transform;
+		return c;
+	}
+
+	static void MapScene()
+	{
+		GameObject cam = new GameObject("tk2dCamera");
+		cam.AddComponent<Camera>();
+		cam.AddComponent<maps>();
+		topUI top = Make<topUI>("topUI");
+		MapChild<UILabel>(top.gameObject, "retimeShow");
+		for (int i = 1; i <= MapStages; i++)
+		{
+			lvDian point = Make<lvDian>("lvDian" + i);
+			point.thisID = i;
+			point.gameObject.AddComponent<tk2dButton>();
+			point.now = MapChild<tk2dSprite>(point.gameObject, "now").gameObject;
+			point.unlock = new GameObject("unlock");
+			point.unlock.transform.parent = point.transform;
+			MapChild<tk2dSprite>(point.unlock, "Sprite");
+		}
+	}
+}
