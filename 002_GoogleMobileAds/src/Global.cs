@@ -49,7 +49,8 @@ public static class Global {
 	public static Dictionary<string,float> canfill = new Dictionary<string,float>();
 	public static Dictionary<string,int> maxChacter = new Dictionary<string,int>();
 	public static Dictionary<Chacter,Color> ChacterColor = new Dictionary<Chacter,Color>();
-	public static List<string> ChoosenArmy = new List<string>();
+	// Stage 1 is played before any army is chosen: it fights with the units a new game starts with.
+	public static List<string> ChoosenArmy = new List<string>{ "Peasants", "Swordsmen", "Pikemen" };
 
 	static Dictionary<ItemsEnum,int> ItemsCount = new Dictionary<ItemsEnum,int>();
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Implicit values 0 to 7; reordering changes which product each number means.
+/// Implicit values 0 to 8; reordering changes which product each number means.
 /// </summary>
 public enum shopItems
 {
