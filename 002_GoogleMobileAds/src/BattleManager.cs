@@ -151,6 +151,7 @@ public class BattleManager : MonoBehaviour {
 		ss.transform.parent=anchor.transform;
 		battleCam=this.gameObject.GetComponent<Camera>();
 		Instantiate(Resources.Load("loadingstart"));
+		initBattle();
 	}
 	// Use this for initialization
 	void Start () {

@@ -26,7 +26,7 @@ public class GameManager : MonoBehaviour
 	PieceDefinition[] specials;
 	List<Chacter> kinds = new List<Chacter>();
 	List<float> odds = new List<float>();
-	bool busy;
+	internal bool busy;
 
 	void Awake()
 	{
@@ -51,14 +51,16 @@ public class GameManager : MonoBehaviour
 		if (layout.panelScripts[1] == null) layout.panelScripts[1] = need<EmptyPanel>();
 		if (boardWMax == 0) boardWMax = boardWidth;
 		if (boardHMax == 0) boardHMax = boardHeight;
-		BattleManager.initBattle();
+		// The board's camera: bosses map battle points onto the board through it.
+		Global.PazzleCam = GetComponentsInChildren<Camera>().FirstOrDefault();
 		readArmy();
 		board = new Board[boardWidth, boardHeight];
 		for (int x = 0; x < boardWidth; x++)
 			for (int y = 0; y < boardHeight; y++)
 				board[x, y] = new Board(this, x, y, transform.position + new Vector3(x, y, 0) * cellSize, layout.panelScripts[0], layout.panelScripts[1]);
 		reroll();
-		suggest();
+		// The gems drop in: the board takes moves once they have settled.
+		notifyBoardHasChanged();
 		scoreSig = sig();
 		JMFUtils.wc.movesM = JMFUtils.wc.movesSig();
 		canMove = true;
@@ -100,6 +102,7 @@ public class GameManager : MonoBehaviour
 	{
 		if (b.isFilled) Destroy(b.piece.thisPiece);
 		GameObject g = (GameObject)Instantiate(BattleManager.AllGems[kinds[k].ToString()], b.position, Quaternion.identity);
+		g.transform.parent = transform;
 		ChacterFlag f = g.GetComponent<ChacterFlag>();
 		if (f == null) f = g.AddComponent<ChacterFlag>();
 		PieceTracker t = g.GetComponent<PieceTracker>();
@@ -214,9 +217,23 @@ public class GameManager : MonoBehaviour
 			suggestedPieces.Add(m[0].piece.thisPiece);
 			suggestedPieces.Add(m[1].piece.thisPiece);
 		}
+		printBoard();
 	}
 
-	/// The player's move: swaps two neighbouring gems. A swap that makes no run is undone and is no move.
+	// Nothing is drawn: the settled board is printed, top row first, a gem as its kind's number, a covered cell as #.
+	void printBoard()
+	{
+		string s = "board " + string.Join(" ", kinds.Select((k, i) => i + "=" + k));
+		for (int y = boardHeight - 1; y >= 0; y--)
+		{
+			s += "\n" + y + ":";
+			for (int x = 0; x < boardWidth; x++)
+				s += " " + (!(board[x, y].panelFront.pnd is EmptyPanel) ? "#" : board[x, y].isFilled ? kindAt(x, y).ToString() : ".");
+		}
+		Debug.Log(s + "\n   " + string.Join(" ", Enumerable.Range(0, boardWidth)));
+	}
+
+	// The player's move: swaps two neighbouring gems. A swap that makes no run is undone and is no move.
 	public bool swap(int x1, int y1, int x2, int y2)
 	{
 		if (board == null || !canMove || busy || isGameOver || isGameUIZhanting) return false;
@@ -318,11 +335,11 @@ public class GameManager : MonoBehaviour
 
 	string sig() { return Global.Items_getMd5(score.ToString(), Global.LevelNow.ToString() + "sc"); }
 
-	// As CollectNumItem does: a score whose signature does not match is set to 0.
+	// The HUD's Score counter adds num to score and signs it (scoreSig). No stage sets a score goal: its goal is 0.
 	public void increaseScore(int num, int x, int y, int type, bool show)
 	{
-		score = scoreSig == sig() ? score + num : 0;
-		scoreSig = sig();
+		foreach (CollectNumItem c in (CollectNumItem[])FindObjectsOfType(typeof(CollectNumItem)))
+			if (c.thisCollect == CollectEnum.Score) c.show(score + num, 0, num);
 	}
 
 	public void increaseMaxnum(int num) { maxnum += num; }

@@ -1,4 +1,5 @@
 // Stands in for the match-3 board framework: the stage's move or time limit and its goal counters.
+using System.Linq;
 using UnityEngine;
 
 public class WinningConditions : MonoBehaviour
@@ -43,7 +44,11 @@ public class WinningConditions : MonoBehaviour
 		if (gm == null || gm.board == null) return;
 		checkMoves();
 		if (gm.canMove && isTimerGame) timeKeeper = Mathf.Min(timeKeeper + Time.deltaTime, TimeGiven);
-		if ((isMaxMovesGame && gm.moves >= allowedMoves) || (isTimerGame && timeKeeper >= TimeGiven)) gm.canMove = false;
+		bool spent = (isMaxMovesGame && gm.moves >= allowedMoves) || (isTimerGame && timeKeeper >= TimeGiven);
+		if (spent) gm.canMove = false;
+		// Out of moves or time, with the board settled and no own unit left to fight on: the stage is lost.
+		if (spent && !gm.busy && !waveDonetit.StageOver && !((CharacterBase[])FindObjectsOfType(typeof(CharacterBase))).Any(c => c.mylayer == 1024 && c.thisCharacater != Chacter.Camp && c.checkisAlive()))
+			((GameObject)Instantiate(Resources.Load("UI/waveDonetit"))).GetComponent<waveDonetit>().init();
 		if (movesText != null)
 			movesText.text = isMaxMovesGame ? (allowedMoves - gm.moves).ToString() : isTimerGame ? ((int)System.Math.Ceiling(TimeGiven - timeKeeper)).ToString() : "";
 	}
