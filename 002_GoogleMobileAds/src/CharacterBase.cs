@@ -158,7 +158,9 @@ public class CharacterBase : MonoBehaviour {
 		return (target != null && target.checkisAlive()) || doCatchemeny();
 	}
 
-	void hit(CharacterBase t,float damage){
+	// A hit on t with this unit's hit sound, its critical variant for a crit.
+	void hit(CharacterBase t,float damage,bool cri){
+		AudioSourceScript.Audiolib.playHitSounds(thisCharacater, cri ? 1 : 0);
 		t.beAttack(damage * atkRate, 0, thisCharacater);
 	}
 
@@ -174,7 +176,7 @@ public class CharacterBase : MonoBehaviour {
 		if(cri){
 			eff(Global.baojiBoom, target.transform);
 		}
-		hit(target, cri ? AttackValue * 2 : AttackValue);
+		hit(target, cri ? AttackValue * 2 : AttackValue, cri);
 	}
 
 	public void ArchersAttack(){
@@ -187,7 +189,7 @@ public class CharacterBase : MonoBehaviour {
 			LeanTween.move(jian, target.transform.position, 0.3f);
 			Destroy(jian, 0.3f);
 		}
-		hit(target, AttackValue);
+		hit(target, AttackValue, false);
 	}
 
 	/// <summary>
@@ -213,7 +215,7 @@ public class CharacterBase : MonoBehaviour {
 				CharacterBase cb = h.collider.gameObject.GetComponent<CharacterBase>();
 				if(cb != null && cb.checkisAlive()){
 					eff(Global.wizardslightEff, cb.transform);
-					hit(cb, AttackValue);
+					hit(cb, AttackValue, false);
 				}
 			}
 		}
@@ -228,7 +230,7 @@ public class CharacterBase : MonoBehaviour {
 			eff(Global.ENHeff, t.transform);
 			yield return new WaitForSeconds(0.3f);
 			if(!isdeath && t != null && t.checkisAlive()){
-				hit(t, AttackValue);
+				hit(t, AttackValue, false);
 			}
 		}
 	}
@@ -248,7 +250,7 @@ public class CharacterBase : MonoBehaviour {
 				sb.init(target, 0f, false, gameObject);
 			}
 		}
-		hit(target, AttackValue);
+		hit(target, AttackValue, false);
 	}
 
 	/// <summary>
@@ -284,6 +286,7 @@ public class CharacterBase : MonoBehaviour {
 		play(aniEnum.death, false);
 		AudioSourceScript.Audiolib.playDeathSounds(thisCharacater, 0);
 		if(thisCharacater == Chacter.EGate){
+			NGUITools.PlaySound(AudioSourceScript.Audiolib.egateBoomSd);
 			if(BattleManager.battleNow != null){
 				BattleManager.battleNow.movetonext();
 			}

@@ -8,9 +8,6 @@ using System.Collections;
 public class waveDonetit : MonoBehaviour {
 	public static bool StageOver = false;
 	public UIWidget container;
-	public UILabel title;
-	public UILabel coinsTxt;
-	public GameObject[] stars;
 
 	void Awake(){
 		// teach3 finds the popup by this name.
@@ -31,18 +28,23 @@ public class waveDonetit : MonoBehaviour {
 		if(won){
 			NGUITools.PlaySound(AudioSourceScript.Audiolib.waveWinSd);
 			// Stars by the camp's HP left: 3 from two thirds, 2 from one third, else 1. maxnum keeps
-			// the stage's best score, which is paid as coins.
+			// the stage's best summons score; the coins gems' score is paid as coins.
 			float left = bs.Camp.HPValue / bs.Camp.HPValueBase;
 			got = left >= 2f / 3f ? 3 : (left >= 1f / 3f ? 2 : 1);
 			coins = JMFUtils.gm != null ? JMFUtils.gm.score : 0;
+			int best = JMFUtils.gm != null ? JMFUtils.gm.maxnum : 0;
 			string lv = Global.LevelNow.ToString();
 			if(!Global.stars.ContainsKey("star" + lv) || int.Parse(Global.stars["star" + lv]) < got){
 				Global.stars["star" + lv] = got.ToString();
 			}
-			if(!Global.stars.ContainsKey("maxnum" + lv) || int.Parse(Global.stars["maxnum" + lv]) < coins){
-				Global.stars["maxnum" + lv] = coins.ToString();
+			if(!Global.stars.ContainsKey("maxnum" + lv) || int.Parse(Global.stars["maxnum" + lv]) < best){
+				Global.stars["maxnum" + lv] = best.ToString();
 			}
 			ES2.Save(Global.stars, "Global.png?tag=stars" + IndexGreatUUID.jiamistr);
+			if(Global.LevelNow == 2 && Global.LevelUnlock == 2){
+				// The map's tutorial (teachmap, teachmap2 on stage 2) goes on here, on this popup, before teach4.
+				Instantiate(Resources.Load("other/teach3"));
+			}
 			if(Global.LevelUnlock <= Global.LevelNow){
 				Global.LevelUnlock = Global.LevelNow + 1;
 				ES2.Save(Global.LevelUnlock, "Global.png?tag=LevelUnlock" + IndexGreatUUID.jiamistr);
@@ -51,12 +53,17 @@ public class waveDonetit : MonoBehaviour {
 		}else{
 			NGUITools.PlaySound(AudioSourceScript.Audiolib.waveLoseSd);
 		}
-		title.text = Localization.Get(won ? "waveWin" : "waveLose");
-		coinsTxt.text = coins.ToString();
-		for(int i = 0; stars != null && i < stars.Length; i++){
-			stars[i].SetActive(i < got);
+		label("title").text = Localization.Get(won ? "waveWin" : "waveLose");
+		label("coins").text = coins.ToString();
+		for(int i = 1; i <= 3; i++){
+			container.transform.Find("star" + i).gameObject.SetActive(i <= got);
 		}
 		LeanTween.scale(container.gameObject, new Vector3(1, 1, 1), 0.2f).setEase(LeanTweenType.easeOutBack);
+	}
+
+	// The popup's parts are the container's children: labels title and coins, star1 to star3.
+	UILabel label(string name){
+		return container.transform.Find(name).GetComponent<UILabel>();
 	}
 
 	bool lastGateDown(BattleScript bs){
@@ -67,8 +74,8 @@ public class waveDonetit : MonoBehaviour {
 		return gate == null || !gate.GetComponent<CharacterBase>().checkisAlive();
 	}
 
-	// The button: back to the map.
-	public void goMap(){
+	// Its button (a message): back to the map.
+	void goMap(){
 		NGUITools.PlaySound(Global.ADO_Click);
 		Time.timeScale = 1f;
 		Global.isUI = false;
