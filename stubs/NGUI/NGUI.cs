@@ -63,10 +63,34 @@ public class UIScrollView : MonoBehaviour
 	public void ResetPosition() { if (hasStart) transform.localPosition = startPos; }
 }
 
-// Fades the widget on its object from its alpha to the given one.
-public class TweenAlpha : MonoBehaviour
+// Runs from 0 to 1 over its duration on the clock; each tween applies the share to its value, then stops.
+public abstract class UITweener : MonoBehaviour
 {
-	float from, to, duration, elapsed;
+	float duration, elapsed;
+	protected void Restart(float d)
+	{
+		duration = d;
+		elapsed = 0f;
+		enabled = true;
+		if (d <= 0f) Sample(1f);
+	}
+	void Update()
+	{
+		elapsed += Time.deltaTime;
+		Sample(duration > 0f ? System.Math.Min(1f, elapsed / duration) : 1f);
+	}
+	void Sample(float p)
+	{
+		Apply(p);
+		if (p >= 1f) enabled = false;
+	}
+	protected abstract void Apply(float p);
+}
+
+// Fades the widget on its object from its alpha to the given one.
+public class TweenAlpha : UITweener
+{
+	float from, to;
 	public static TweenAlpha Begin(GameObject go, float duration, float alpha)
 	{
 		TweenAlpha t = go.GetComponent<TweenAlpha>();
@@ -74,31 +98,21 @@ public class TweenAlpha : MonoBehaviour
 		UIWidget w = go.GetComponent<UIWidget>();
 		t.from = w != null ? w.alpha : 1f;
 		t.to = alpha;
-		t.duration = duration;
-		t.elapsed = 0f;
-		t.enabled = true;
-		if (duration <= 0f) t.Sample(1f);
+		t.Restart(duration);
 		return t;
 	}
-	void Update()
-	{
-		if (!enabled) return;
-		elapsed += Time.deltaTime;
-		Sample(duration > 0f ? System.Math.Min(1f, elapsed / duration) : 1f);
-	}
-	void Sample(float p)
+	protected override void Apply(float p)
 	{
 		UIWidget w = GetComponent<UIWidget>();
 		if (w != null) w.alpha = from + (to - from) * p;
-		if (p >= 1f) enabled = false;
 	}
 }
 
 // Changes a widget's width to the given one.
-public class TweenWidth : MonoBehaviour
+public class TweenWidth : UITweener
 {
 	UIWidget widget;
-	float from, to, duration, elapsed;
+	float from, to;
 	public static TweenWidth Begin(UIWidget w, float duration, int width)
 	{
 		TweenWidth t = w.GetComponent<TweenWidth>();
@@ -106,22 +120,12 @@ public class TweenWidth : MonoBehaviour
 		t.widget = w;
 		t.from = w.width;
 		t.to = width;
-		t.duration = duration;
-		t.elapsed = 0f;
-		t.enabled = true;
-		if (duration <= 0f) t.Sample(1f);
+		t.Restart(duration);
 		return t;
 	}
-	void Update()
-	{
-		if (!enabled) return;
-		elapsed += Time.deltaTime;
-		Sample(duration > 0f ? System.Math.Min(1f, elapsed / duration) : 1f);
-	}
-	void Sample(float p)
+	protected override void Apply(float p)
 	{
 		if (widget != null) widget.width = (int)System.Math.Round(from + (to - from) * p);
-		if (p >= 1f) enabled = false;
 	}
 }
 
