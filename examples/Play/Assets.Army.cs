@@ -26,6 +26,8 @@ public static partial class Assets
 			tit.slotContainer = Under<ChooseSlotContainer>(tit.container.gameObject, "slotContainer");
 			tit.slotContainer.originSlot = Under<SelectedSlot>(tit.slotContainer.gameObject, "originSlot");
 			tit.slotContainer.fillChacterConter = Bars(tit.slotContainer.gameObject, "fillChacterConter");
+			// The fight button, which the map's tutorial (teachmap2) finds by name.
+			tit.slotContainer.fightBtn = Under<UIButton>(tit.slotContainer.gameObject, "NextBtn");
 
 			// The items side waits off screen until goNext slides it in.
 			tit.BuyItemContainer = Under<UIWidget>(go, "BuyItemContainer");
