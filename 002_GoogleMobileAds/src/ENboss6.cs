@@ -77,7 +77,7 @@ public class ENBoss6 : MonoBehaviour {
 	public void crat(){
 		creatPanlesPos.Clear();
 		int num=Random.Range(3,6);
-		for(int i=0;i<num;i++){
+		for(int i=0,draws=0;i<num&&draws<1000;i++,draws++){
 			int kk=Random.Range(JMFUtils.gm.boardWMin,JMFUtils.gm.boardWMax);
 			int ll=Random.Range(JMFUtils.gm.boardHMin,JMFUtils.gm.boardHMax);
 			if(JMFUtils.gm.board[kk,ll].panel.pnd is BasicPanel&&JMFUtils.gm.board[kk,ll].panelFront.pnd is EmptyPanel&&!JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[kk,ll].piece.thisPiece)){

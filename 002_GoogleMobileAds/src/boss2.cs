@@ -56,14 +56,14 @@ public class boss2 : MonoBehaviour
 
         // Int Random.Range excludes the upper bound, so this gives 3 to 6 rocks.
         int aima =  (int)UnityEngine.Random.Range(3, 7);
-        for (int i = 0; i < aima; i++)
+        for (int i = 0, draws = 0; i < aima && draws < 1000; i++, draws++)
         {
 
             int x = UnityEngine.Random.Range(JMFUtils.gm.boardWMin, JMFUtils.gm.boardWMax);
             int y = UnityEngine.Random.Range(JMFUtils.gm.boardHMin, JMFUtils.gm.boardHMax);
 
             // Only a basic tile with an empty front and no suggested piece is taken; otherwise i--
-            // repeats the draw without counting it.
+            // repeats the draw without counting it, up to 1000 draws (no such tile may be left).
             if (JMFUtils.gm.board[x, y].panel.pnd is BasicPanel &&
                 JMFUtils.gm.board[x, y].panelFront.pnd is EmptyPanel &&
                 !JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[x, y].piece.thisPiece))

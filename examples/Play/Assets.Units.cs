@@ -86,9 +86,9 @@ public static partial class Assets
 
 	// Stage n: 3 gates (Lv1teach4 on stage 1 waits for two waves left), one more every 10 stages, 15 apart, each
 	// stronger than the last; before each gate a wave of enemies (the first there from the start, each next one sent
-	// 2.5 s after a gate falls); 3 bonus moves a gate.
+	// 2.5 s after a gate falls); 3 bonus moves a gate. Every fifth stage's last wave ends with a boss, ENboss1 to ENboss6 in turn.
 	static readonly Chacter[] Foes = { Chacter.ENA, Chacter.ENA1, Chacter.ENB, Chacter.ENB1, Chacter.ENC, Chacter.ENC1,
-		Chacter.ENE, Chacter.ENF, Chacter.ENG, Chacter.ENH, Chacter.ENI, Chacter.ENJ, Chacter.ENK, Chacter.ENL };
+		Chacter.END, Chacter.ENE, Chacter.ENF, Chacter.ENG, Chacter.ENH, Chacter.ENI, Chacter.ENJ, Chacter.ENK, Chacter.ENL };
 
 	static void Stage(GameObject go, int n)
 	{
@@ -121,10 +121,26 @@ public static partial class Assets
 				foe.transform.localPosition = new Vector3(16 + 2 * e, y, (y - Lanes.x) / (Lanes.y - Lanes.x) * 28.25f + 1.75f);
 				Unit(foe, Foes[Math.Min((n - 1) / 3 + i, Foes.Length - 1)]);
 			}
+			if (n % 5 == 0 && i == gates - 1) Boss(wave, Bosses[(n / 5 - 1) % Bosses.Length], n);
 			wave.SetActive(i == 0);
 			st.Waves.Add(wave);
 		}
 		st.EgateGo.Add(Lanes);
 		st.EgateAfter.Add(Lanes);
+	}
+
+	static readonly Chacter[] Bosses = { Chacter.ENboss1, Chacter.ENboss2, Chacter.ENboss3, Chacter.ENboss4, Chacter.ENboss5, Chacter.ENboss6 };
+
+	// The value tables hold no bosses: a boss comes with its own stats, stronger by stage.
+	static void Boss(GameObject wave, Chacter kind, int n)
+	{
+		GameObject boss = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Cha/" + kind));
+		boss.transform.parent = wave.transform;
+		boss.transform.localPosition = new Vector3(24, Lanes.y, 30);
+		CharacterBase cb = boss.GetComponent<CharacterBase>();
+		cb.HPValue = 100 * n;
+		cb.AttackValue = 2 * n;
+		cb.defenseValue = n / 5;
+		cb.speed = 2.5f;
 	}
 }

@@ -270,10 +270,7 @@ namespace UnityEngine
 
 		static Transform CopyTree(Transform src, Transform parent, Dictionary<object, object> map)
 		{
-			bool wasAsset = buildingAsset;
-			buildingAsset = false;
 			GameObject g = new GameObject(src.name) { layer = src.gameObject.layer, tag = src.gameObject.tag };
-			buildingAsset = wasAsset;
 			g.activeSelfValue = src.gameObject.activeSelf;
 			Transform t = g.transform;
 			if (parent != null) { t.parent = parent; }
