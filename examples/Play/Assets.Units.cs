@@ -50,7 +50,7 @@ public static partial class Assets
 		cb.thisTeam = own ? TeamEnum.A : TeamEnum.C;
 		cb.mylayer = 1 << go.layer;
 		cb.FindLayer = own ? 1 << 11 : 1 << 10;
-		cb.raytas = own ? Vector3.right : Vector3.left;
+		cb.raytas = own ? new Vector3(1, 0, 0) : new Vector3(-1, 0, 0);
 		cb.AttackDistance = Range(kind);
 		go.AddComponent<BoxCollider>().size = kind == Chacter.EGate ? new Vector3(2, 12, 80) : new Vector3(1.5f, 10, 60);
 		go.AddComponent<AudioSource>();

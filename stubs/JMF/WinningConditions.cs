@@ -43,7 +43,7 @@ public class WinningConditions : MonoBehaviour
 		GameManager gm = JMFUtils.gm;
 		if (gm == null || gm.board == null) return;
 		checkMoves();
-		if (gm.canMove && isTimerGame) timeKeeper = Mathf.Min(timeKeeper + Time.deltaTime, TimeGiven);
+		if (gm.canMove && isTimerGame) timeKeeper = System.Math.Min(timeKeeper + Time.deltaTime, TimeGiven);
 		bool spent = (isMaxMovesGame && gm.moves >= allowedMoves) || (isTimerGame && timeKeeper >= TimeGiven);
 		if (spent) gm.canMove = false;
 		// Out of moves or time, with the board settled and no own unit left to fight on: the stage is lost.

@@ -43,7 +43,6 @@ namespace UnityEngine
 	{
 		public Collider collider;
 		public float distance;
-		public Vector3 point;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -63,12 +62,11 @@ namespace UnityEngine
 				{
 					float dist;
 					if (c.enabled && !c.destroyed && Hit(origin, d, c.bounds, out dist) && dist <= maxDistance)
-						hits.Add(new RaycastHit { collider = c, distance = dist, point = origin + d * dist });
+						hits.Add(new RaycastHit { collider = c, distance = dist });
 				}
 			}
 			return hits.OrderBy(h => h.distance).ToArray();
 		}
-		public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance) { return RaycastAll(origin, direction, maxDistance, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(origin, direction, out hit, float.PositiveInfinity, DefaultRaycastLayers); }
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask)
 		{

@@ -137,10 +137,7 @@ namespace UnityEngine
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject == null ? GetType().Name : gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
 		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public void SendMessage(string method) { gameObject.SendMessage(method); }
-		public void SendMessage(string method, object value) { gameObject.SendMessage(method, value); }
 	}
 
 	public class Behaviour : Component
@@ -181,8 +178,6 @@ namespace UnityEngine
 			return routine == null ? null : Engine.StartCoroutine(this, routine, method);
 		}
 		public void StopCoroutine(string method) { Engine.StopCoroutines(this, method); }
-		public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -205,13 +200,6 @@ namespace UnityEngine
 				position = world;
 			}
 		}
-		public void SetParent(Transform p, bool worldPositionStays)
-		{
-			if (worldPositionStays) { parent = p; return; }
-			Vector3 local = localPosition;
-			parent = p;
-			localPosition = local;
-		}
 		public Transform root { get { return parentValue == null ? this : parentValue.root; } }
 		// Positions add up along the hierarchy; rotation and scale do not move children.
 		public Vector3 position
@@ -224,13 +212,10 @@ namespace UnityEngine
 			get { return parentValue == null ? localScale : Vector3.Scale(parentValue.lossyScale, localScale); }
 		}
 		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 right { get { return Vector3.right; } }
+		public Vector3 right { get { return new Vector3(1, 0, 0); } }
 		public void Rotate(Vector3 euler) { localEulerAngles = localEulerAngles + euler; }
 		public void Translate(Vector3 move) { localPosition = localPosition + move; }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public Transform Find(string path)
 		{
 			Transform t = this;
