@@ -14,27 +14,11 @@ public class CRIValues : MonoBehaviour {
 	public static List<Vector2> RoyalKnights = new List<Vector2>();
 	public static List<Vector2> Wizards = new List<Vector2>();
 	public static List<Vector2> RoyalGuards = new List<Vector2>();
-	public static List<Vector2> Camp = new List<Vector2>();
-	public static List<Vector2> ENA = new List<Vector2>();
-	public static List<Vector2> ENA1 = new List<Vector2>();
-	public static List<Vector2> ENB = new List<Vector2>();
-	public static List<Vector2> ENB1 = new List<Vector2>();
-	public static List<Vector2> ENC = new List<Vector2>();
-	public static List<Vector2> ENC1 = new List<Vector2>();
-	public static List<Vector2> END = new List<Vector2>();
-	public static List<Vector2> ENE = new List<Vector2>();
-	public static List<Vector2> ENF = new List<Vector2>();
-	public static List<Vector2> ENG = new List<Vector2>();
-	public static List<Vector2> ENH = new List<Vector2>();
-	public static List<Vector2> ENI = new List<Vector2>();
-	public static List<Vector2> ENJ = new List<Vector2>();
-	public static List<Vector2> ENK = new List<Vector2>();
-	public static List<Vector2> ENL = new List<Vector2>();
 	public static void init(){
 		// The tree names no critical numbers, so these are plain ones: x is the chance in percent,
 		// 5 at level 0 and one more per level, y the coins for the next level (the last is never paid).
 		// Archers, Warlock and Wizards, whose cards hide the critical icon, the Camp and the enemies
-		// never strike critically.
+		// have no list here: they never strike critically.
 		Peasants.Add (new Vector2(5,300));
 		Peasants.Add (new Vector2(6,900));
 		Peasants.Add (new Vector2(7,1800));
@@ -104,23 +88,7 @@ public class CRIValues : MonoBehaviour {
 		RoyalGuards.Add (new Vector2(9,4500));
 		RoyalGuards.Add (new Vector2(10,100000000));
 
-		Camp.Add (new Vector2(0,0));
 
-		ENA.Add (new Vector2(0,0));
-		ENA1.Add (new Vector2(0,0));
-		ENB.Add (new Vector2(0,0));
-		ENB1.Add (new Vector2(0,0));
-		ENC.Add (new Vector2(0,0));
-		ENC1.Add (new Vector2(0,0));
-		END.Add (new Vector2(0,0));
-		ENE.Add (new Vector2(0,0));
-		ENF.Add (new Vector2(0,0));
-		ENG.Add (new Vector2(0,0));
-		ENH.Add (new Vector2(0,0));
-		ENI.Add (new Vector2(0,0));
-		ENJ.Add (new Vector2(0,0));
-		ENK.Add (new Vector2(0,0));
-		ENL.Add (new Vector2(0,0));
 	}
 
 	public static Vector3 getData(Chacter chac, int Lv){
@@ -161,54 +129,6 @@ public class CRIValues : MonoBehaviour {
 			break;
 		case Chacter.RoyalGuards:
 			list = RoyalGuards;
-			break;
-		case Chacter.Camp:
-			list = Camp;
-			break;
-		case Chacter.ENA:
-			list = ENA;
-			break;
-		case Chacter.ENA1:
-			list = ENA1;
-			break;
-		case Chacter.ENB:
-			list = ENB;
-			break;
-		case Chacter.ENB1:
-			list = ENB1;
-			break;
-		case Chacter.ENC:
-			list = ENC;
-			break;
-		case Chacter.ENC1:
-			list = ENC1;
-			break;
-		case Chacter.END:
-			list = END;
-			break;
-		case Chacter.ENE:
-			list = ENE;
-			break;
-		case Chacter.ENF:
-			list = ENF;
-			break;
-		case Chacter.ENG:
-			list = ENG;
-			break;
-		case Chacter.ENH:
-			list = ENH;
-			break;
-		case Chacter.ENI:
-			list = ENI;
-			break;
-		case Chacter.ENJ:
-			list = ENJ;
-			break;
-		case Chacter.ENK:
-			list = ENK;
-			break;
-		case Chacter.ENL:
-			list = ENL;
 			break;
 		}
 		Vector3 v = Vector3.zero;

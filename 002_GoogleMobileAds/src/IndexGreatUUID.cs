@@ -2,6 +2,6 @@ using UnityEngine;
 using System.Collections;
 
 public class IndexGreatUUID {
-	// An opaque suffix of the save tags; it stands for nothing.
-	public const string jiamistr = "a3f91c07";
+	// The suffix of the save tags. The tree does not hold it and none is made up: it is empty.
+	public const string jiamistr = "";
 }

@@ -113,7 +113,6 @@ namespace UnityEngine
 		public static void Release() { if (held) upFrame = Engine.frameCount + 1; held = false; }
 		public static void Key(KeyCode k) { key = k; keyFrame = Engine.frameCount + 1; }
 		internal static void Clear() { held = false; downFrame = upFrame = keyFrame = -1; mousePosition = Vector3.zero; }
-		internal static void EndFrame() { }
 	}
 
 	public static class Screen
@@ -131,10 +130,12 @@ namespace UnityEngine
 	// PlayerPrefs persist to one file in the save folder.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> ints = new Dictionary<string, int>();
+		// Read from the file on first use after a launch.
+		static Dictionary<string, int> ints;
 		static string FilePath { get { return Path.Combine(Engine.SaveFolder, "playerprefs.txt"); } }
-		internal static void Reload()
+		static Dictionary<string, int> Ints()
 		{
+			if (ints != null) return ints;
 			ints = new Dictionary<string, int>();
 			if (File.Exists(FilePath))
 				foreach (string line in File.ReadAllLines(FilePath))
@@ -142,11 +143,13 @@ namespace UnityEngine
 					string[] kv = line.Split('=');
 					if (kv.Length == 2) ints[kv[0]] = int.Parse(kv[1]);
 				}
+			return ints;
 		}
-		public static int GetInt(string key) { int v; return ints.TryGetValue(key, out v) ? v : 0; }
+		internal static void Reload() { ints = null; }
+		public static int GetInt(string key) { int v; return Ints().TryGetValue(key, out v) ? v : 0; }
 		public static void SetInt(string key, int value)
 		{
-			ints[key] = value;
+			Ints()[key] = value;
 			Directory.CreateDirectory(Engine.SaveFolder);
 			File.WriteAllLines(FilePath, ints.Select(kv => kv.Key + "=" + kv.Value));
 		}
@@ -167,7 +170,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop, isPlaying;
-		public float volume = 1, pitch = 1;
+		public float volume = 1;
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 	}
@@ -219,7 +222,6 @@ namespace UnityEngine
 	{
 		public readonly string url;
 		public string text = "";
-		public bool isDone = true;
 		public WWW(string url, WWWForm form) { this.url = url; Debug.Log("WWW " + url + " (no network)"); }
 	}
 

@@ -66,12 +66,11 @@ namespace UnityEngine
 			foreach (MonoBehaviour m in Behaviours())
 				if (!m.started && Runs(m)) { m.started = true; Call(m, "Start", null); }
 			foreach (MonoBehaviour m in Behaviours()) if (Runs(m) && m.started) Call(m, "Update", null);
-			foreach (Coroutine c in coroutines.ToList()) Resume(c);
+			foreach (Coroutine c in coroutines.ToList()) if (c.frame != frameCount) Resume(c);
 			foreach (MonoBehaviour m in Behaviours()) if (Runs(m) && m.started) Call(m, "LateUpdate", null);
 			foreach (MonoBehaviour m in Behaviours()) if (Runs(m)) Call(m, "OnGUI", null);
 			foreach (var d in destroyQueue.ToList())
 				if (d.Value <= Time.time) { destroyQueue.Remove(d); DestroyNow(d.Key); }
-			Input.EndFrame();
 		}
 
 		// An application message to every running script (OnApplicationPause, OnApplicationQuit).
@@ -123,7 +122,7 @@ namespace UnityEngine
 					if (nowActive) { if (!m.awoken) Wake(m); else if (m.enabled) Call(m, "OnEnable", null); }
 					else
 					{
-						coroutines.RemoveAll(c => c.owner == m);
+						StopCoroutines(m, null);
 						if (m.awoken && m.enabled) Call(m, "OnDisable", null);
 					}
 				}
@@ -172,7 +171,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
 		{
-			Coroutine c = new Coroutine { owner = owner, name = name };
+			Coroutine c = new Coroutine { owner = owner, name = name, frame = frameCount };
 			c.stack.Push(routine);
 			coroutines.Add(c);
 			Resume(c);
@@ -222,7 +221,7 @@ namespace UnityEngine
 				MonoBehaviour m = c as MonoBehaviour;
 				if (m != null && m.awoken && m.enabled && m.gameObject.activeInHierarchy) Call(m, "OnDisable", null);
 				if (m != null && m.awoken) Call(m, "OnDestroy", null);
-				coroutines.RemoveAll(x => x.owner == c);
+				if (c is MonoBehaviour) StopCoroutines((MonoBehaviour)c, null);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 				return;
@@ -233,7 +232,7 @@ namespace UnityEngine
 				{
 					if (m.awoken && m.enabled && t.gameObject.activeInHierarchy) Call(m, "OnDisable", null);
 					if (m.awoken) Call(m, "OnDestroy", null);
-					coroutines.RemoveAll(x => x.owner == m);
+					StopCoroutines(m, null);
 				}
 			}
 			foreach (Transform t in g.transform.Hierarchy().ToList())
@@ -270,7 +269,7 @@ namespace UnityEngine
 
 		static Transform CopyTree(Transform src, Transform parent, Dictionary<object, object> map)
 		{
-			GameObject g = new GameObject(src.name) { layer = src.gameObject.layer, tag = src.gameObject.tag };
+			GameObject g = new GameObject(src.name) { layer = src.gameObject.layer };
 			g.activeSelfValue = src.gameObject.activeSelf;
 			Transform t = g.transform;
 			if (parent != null) { t.parent = parent; }

@@ -91,7 +91,6 @@ namespace UnityEngine
 	{
 		public static int Abs(int v) { return Math.Abs(v); }
 		public static float Abs(float v) { return Math.Abs(v); }
-		public static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
 	}
 
 	public static class Random

@@ -100,12 +100,16 @@ public class MapTests
 	[Fact]
 	public void LivesRefillFromTheSavedClockAndPauseSchedulesTheNotice()
 	{
-		ToMap(5);
+		string folder = ToMap(5);
 		Global.AddItemsCount(ItemsEnum.Life, -3);
 		SigAgo(2 * 1800 + 600);
+		// The saved clock counts across a restart.
+		Player.Start(folder);
+		Global.LevelUnlock = Global.LevelNow = 5;
+		Play.Run("load map");
 		Until(() => Lives != 2);
 		Assert.Equal(4, Lives);
-		Until(() => RetimeShow.text != "00:00");
+		Until(() => RetimeShow.text.Length > 0 && RetimeShow.text != "00:00");
 		Assert.Contains(RetimeShow.text, new[] { "20:00", "19:59" });
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
