@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections;
 using System.Reflection;
 
 public class AndroidPurchases {

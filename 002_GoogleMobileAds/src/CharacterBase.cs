@@ -38,21 +38,16 @@ public class CharacterBase : MonoBehaviour {
 	int soulsNo = 0;
 
 	void Start(){
-		if(mylayer == 1024 && Global.CharactersSlot.ContainsKey(thisCharacater.ToString())){
-			// Own units: "atk,def,hp,spd,cri,odds" levels.
-			string[] lv = Global.CharactersSlot[thisCharacater.ToString()].Split(',');
+		bool own = mylayer == 1024 && Global.CharactersSlot.ContainsKey(thisCharacater.ToString());
+		if(own || HPValue <= 0){
+			// Own units at their "atk,def,hp,spd,cri,odds" levels; an enemy nothing has set up
+			// (BattleManager.CreatEnEmy, or BattleScript for a gate) at level 0.
+			string[] lv = (own ? Global.CharactersSlot[thisCharacater.ToString()] : "0,0,0,0,0,0").Split(',');
 			AttackValue = AttackValues.getData(thisCharacater, int.Parse(lv[0])).x;
 			defenseValue = DefenseValues.getData(thisCharacater, int.Parse(lv[1])).x;
 			HPValue = HPValues.getData(thisCharacater, int.Parse(lv[2])).x;
 			speed = SpeedValues.getData(thisCharacater, int.Parse(lv[3])).x;
 			critical = CRIValues.getData(thisCharacater, int.Parse(lv[4])).x;
-		}else if(HPValue <= 0){
-			// An enemy nothing has set up (BattleManager.CreatEnEmy, or BattleScript for a gate): level 0.
-			AttackValue = AttackValues.getData(thisCharacater, 0).x;
-			defenseValue = DefenseValues.getData(thisCharacater, 0).x;
-			HPValue = HPValues.getData(thisCharacater, 0).x;
-			speed = SpeedValues.getData(thisCharacater, 0).x;
-			critical = CRIValues.getData(thisCharacater, 0).x;
 		}
 		HPValueBase = HPValue;
 		_CharecterStates = speed > 0 ? CStates.Walking : CStates.Idle;
@@ -78,7 +73,7 @@ public class CharacterBase : MonoBehaviour {
 		float step = speed * spdRate * Time.deltaTime;
 		Vector3 p = transform.localPosition;
 		p.x += mylayer == 1024 ? step : -step;
-		// An enemy drifts to its lane behind the gate, its depth following as BattleManager places it.
+		// An enemy drifts to its lane behind the gate, its depth following the lane bounds ymin/ymax.
 		if(afterY != 0 && p.y != afterY){
 			p.y = p.y < afterY ? (p.y + step > afterY ? afterY : p.y + step) : (p.y - step < afterY ? afterY : p.y - step);
 			if(BattleManager.ymax > BattleManager.ymin){

@@ -49,12 +49,6 @@ public static partial class Assets
 		};
 	}
 
-	static T Under<T>(GameObject parent, string name) where T : Component
-	{
-		T c = Make<T>(name);
-		c.transform.parent = parent.transform;
-		return c;
-	}
 
 	// A level bar: the nine steps LEVELContainer.setLevelTiao walks, each a background and a fill.
 	static LEVELContainer Bars(GameObject parent, string name)

@@ -22,22 +22,16 @@ public static partial class Assets
 			};
 			if ((int)kind < 900) Engine.Prefabs["ChacterAnimi/" + kind] = go => go.AddComponent<tk2dSprite>().spriteName = kind.ToString();
 		}
-		Engine.Prefabs["UI/ZhanTingUI"] = go => go.AddComponent<ZhanTingUI>().contener = BattleChild<UIWidget>(go, "contener");
+		Engine.Prefabs["UI/ZhanTingUI"] = go => go.AddComponent<ZhanTingUI>().contener = Under<UIWidget>(go, "contener");
 		// VerticalPiece's burst (Global.boom): its particles take the gem's colour, then it goes.
 		Engine.Prefabs["Effects/Explosion_12"] = go =>
 		{
 			go.AddComponent<boomColor>();
 			go.AddComponent<destrucObj>().time = 1f;
-			BattleChild<ParticleSystem>(go, "particles");
+			Under<ParticleSystem>(go, "particles");
 		};
 	}
 
-	static T BattleChild<T>(GameObject parent, string name) where T : Component
-	{
-		T c = new GameObject(name).AddComponent<T>();
-		c.transform.parent = parent.transform;
-		return c;
-	}
 
 	// The scene: BattleManager loads Stages/StageN into its anchor; the stage's stage1 loads Levels/LvN, the board.
 	static void Battle()
@@ -53,9 +47,9 @@ public static partial class Assets
 		Make<EEF>("EEF").Explosion_12 = (GameObject)Resources.Load("Effects/Explosion_12");
 		Make<shansuoZi>("shansuoZi");
 		GameObject bar = new GameObject("itemsBar");
-		foreach (ItemsEnum item in new[] { ItemsEnum.ItemsGodsFinger, ItemsEnum.ItemsBugle, ItemsEnum.ItemsHeartOfAngel, ItemsEnum.ItemsSpartansouls, ItemsEnum.ItemsBoulder })
+		foreach (ItemsEnum item in ItemKinds)
 		{
-			UIItems u = BattleChild<UIItems>(bar, item.ToString());
+			UIItems u = Under<UIItems>(bar, item.ToString());
 			u.thisItem = item;
 			u.godfinger = (GameObject)Resources.Load("Items/godsfinger");
 			u.bulge = (GameObject)Resources.Load("Items/bulge");
@@ -78,17 +72,17 @@ public static partial class Assets
 		// The tree gives no stage its limit: every stage allows 30 moves, the plainest choice.
 		wc.isMaxMovesGame = true;
 		wc.allowedMoves = 30;
-		BattleChild<Camera>(go, "PazzleCam").transform.localPosition = new Vector3(3, 3, -10);
-		gameItemUI ui = BattleChild<gameItemUI>(go, "gameItemUI");
-		ui.tit = BattleChild<tk2dTextMesh>(ui.gameObject, "tit");
-		ui.movesTxtObject = wc.movesText = BattleChild<tk2dTextMesh>(ui.gameObject, "movesTxt");
-		CollectNumItem score = BattleChild<CollectNumItem>(go, "Score");
+		Under<Camera>(go, "PazzleCam").transform.localPosition = new Vector3(3, 3, -10);
+		gameItemUI ui = Under<gameItemUI>(go, "gameItemUI");
+		ui.tit = Under<tk2dTextMesh>(ui.gameObject, "tit");
+		ui.movesTxtObject = wc.movesText = Under<tk2dTextMesh>(ui.gameObject, "movesTxt");
+		CollectNumItem score = Under<CollectNumItem>(go, "Score");
 		score.thisCollect = CollectEnum.Score;
 		score.gou = new GameObject("gou");
 		score.gou.transform.parent = score.transform;
 		score.gou.SetActive(false);
-		score.scorePop = BattleChild<HUDPopUp>(score.gameObject, "scorePop");
-		score.scorePop.txt = BattleChild<tk2dTextMesh>(score.scorePop.gameObject, "txt");
+		score.scorePop = Under<HUDPopUp>(score.gameObject, "scorePop");
+		score.scorePop.txt = Under<tk2dTextMesh>(score.scorePop.gameObject, "txt");
 		score.scorePop.txt.gameObject.SetActive(false);
 	}
 }

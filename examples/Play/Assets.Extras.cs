@@ -15,7 +15,7 @@ public static partial class Assets
 		{
 			go.AddComponent<AudioSource>();
 			go.AddComponent<Boulder>().boob = ExtraLoad("Effects/boulderBoom");
-			ExtraPart<BoulderSh>(go, "stone").gameObject.AddComponent<tk2dSprite>().spriteName = "boulder";
+			Under<BoulderSh>(go, "stone").gameObject.AddComponent<tk2dSprite>().spriteName = "boulder";
 		};
 		Engine.Prefabs["Effects/boulderBoom"] = go => go.AddComponent<ParticleSystem>();
 
@@ -81,12 +81,6 @@ public static partial class Assets
 		go.AddComponent<destrucObj>().time = 2f;
 	}
 
-	static T ExtraPart<T>(GameObject parent, string name) where T : Component
-	{
-		T c = new GameObject(name).AddComponent<T>();
-		c.transform.parent = parent.transform;
-		return c;
-	}
 
 	// Adds parts to what another part registers under path (RegisterExtras runs after the others).
 	static void ExtraAround(string path, Action<GameObject> parts)
@@ -110,9 +104,9 @@ public static partial class Assets
 		T step = go.AddComponent<T>();
 		GameObject bg = new GameObject("duihuankuangbg");
 		bg.transform.parent = go.transform;
-		TextMesh txt = ExtraPart<TextMesh>(bg, "txt");
+		TextMesh txt = Under<TextMesh>(bg, "txt");
 		txt.gameObject.SetActive(false);
-		if (okbtn) ExtraPart<BoxCollider>(bg, "okbtn").size = new Vector3(100000, 100000, 100000);
+		if (okbtn) Under<BoxCollider>(bg, "okbtn").size = new Vector3(100000, 100000, 100000);
 		typeof(T).GetField("duihuankuangbg").SetValue(step, bg);
 		typeof(T).GetField("txt").SetValue(step, txt);
 		return step;

@@ -23,23 +23,17 @@ public static partial class Assets
 			s.tips = new GameObject("tips");
 			s.tips.transform.parent = go.transform;
 			s.tips.SetActive(false);
-			s.tipsLable = MapChild<UILabel>(s.tips, "tipsLable");
+			s.tipsLable = Under<UILabel>(s.tips, "tipsLable");
 		};
 	}
 
 	static shopIT MapShopRow(shop s, string name)
 	{
-		shopIT row = MapChild<shopIT>(s.gameObject, name);
+		shopIT row = Under<shopIT>(s.gameObject, name);
 		row.sp = s;
 		return row;
 	}
 
-	static T MapChild<T>(GameObject parent, string name) where T : Component
-	{
-		T c = Make<T>(name);
-		c.transform.parent = parent.transform;
-		return c;
-	}
 
 	static void MapScene()
 	{
@@ -47,16 +41,16 @@ public static partial class Assets
 		cam.AddComponent<Camera>();
 		cam.AddComponent<maps>();
 		topUI top = Make<topUI>("topUI");
-		MapChild<UILabel>(top.gameObject, "retimeShow");
+		Under<UILabel>(top.gameObject, "retimeShow");
 		for (int i = 1; i <= MapStages; i++)
 		{
 			lvDian point = Make<lvDian>("lvDian" + i);
 			point.thisID = i;
 			point.gameObject.AddComponent<tk2dButton>();
-			point.now = MapChild<tk2dSprite>(point.gameObject, "now").gameObject;
+			point.now = Under<tk2dSprite>(point.gameObject, "now").gameObject;
 			point.unlock = new GameObject("unlock");
 			point.unlock.transform.parent = point.transform;
-			MapChild<tk2dSprite>(point.unlock, "Sprite");
+			Under<tk2dSprite>(point.unlock, "Sprite");
 		}
 	}
 }

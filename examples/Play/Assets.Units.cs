@@ -16,28 +16,22 @@ public static partial class Assets
 			Chacter k = kind;
 			if (k != Chacter.Coins && k != Chacter.None) Engine.Prefabs["Cha/" + k] = go => Unit(go, k);
 		}
-		for (int n = 1; n <= 50; n++)
+		for (int n = 1; n <= BattleStages; n++)
 		{
 			int s = n;
 			Engine.Prefabs["Stages/Stage" + s] = go => Stage(go, s);
 		}
 		Engine.Prefabs["UI/waveDonetit"] = go =>
 		{
-			UISprite box = Child<UISprite>(go, "container");
+			UISprite box = Under<UISprite>(go, "container");
 			go.AddComponent<waveDonetit>().container = box;
-			Child<UILabel>(box.gameObject, "title");
-			Child<UILabel>(box.gameObject, "coins");
-			for (int i = 1; i <= 3; i++) Child<UISprite>(box.gameObject, "star" + i).spriteName = "star";
+			Under<UILabel>(box.gameObject, "title");
+			Under<UILabel>(box.gameObject, "coins");
+			for (int i = 1; i <= 3; i++) Under<UISprite>(box.gameObject, "star" + i).spriteName = "star";
 		};
 		// UI/pausedUI and UI/LostHeartTit need no more than their placeholders: each widget field a blank child.
 	}
 
-	static T Child<T>(GameObject parent, string name) where T : Component
-	{
-		GameObject g = new GameObject(name);
-		g.transform.parent = parent.transform;
-		return g.AddComponent<T>();
-	}
 
 	// A unit: own units (layer 10) look right for enemies (layer 11) and enemies left for them. Its box reaches over
 	// every lane, so units meet whatever lane they walk in. The camp and the gate never attack: no CharaterBrige.

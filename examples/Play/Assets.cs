@@ -34,6 +34,14 @@ public static partial class Assets
 		return new GameObject(name).AddComponent<T>();
 	}
 
+	// Creates a child of parent carrying the script T.
+	public static T Under<T>(GameObject parent, string name) where T : Component
+	{
+		T c = Make<T>(name);
+		c.transform.parent = parent.transform;
+		return c;
+	}
+
 	// Every clip field holds a blank clip; every clip array as many as the code indexes (at most 15).
 	static void Clips(AudioSourceScript a)
 	{

@@ -100,7 +100,7 @@ public static class Player
 		if (c is tk2dTextMesh) return "text=\"" + ((tk2dTextMesh)c).text + "\" " + Col(((tk2dTextMesh)c).color);
 		if (c is tk2dSprite) return "sprite=" + ((tk2dSprite)c).spriteName + " " + Col(((tk2dSprite)c).color);
 		if (c is TextMesh) return "text=\"" + ((TextMesh)c).text + "\"";
-		if (c is MonoBehaviour && !(c is UIWidget)) return c.GetType().Name;
+		if (c is MonoBehaviour) return c.GetType().Name;
 		return null;
 	}
 

@@ -16,12 +16,7 @@ public class ExtrasTests
 		return c;
 	}
 
-	static T Under<T>(Component parent, string name) where T : Component
-	{
-		T c = new GameObject(name).AddComponent<T>();
-		c.transform.parent = parent.transform;
-		return c;
-	}
+	static T Under<T>(Component parent, string name) where T : Component { return Assets.Under<T>(parent.gameObject, name); }
 
 	[Fact]
 	public void SpineTimelinesApplyTheirKeys()
