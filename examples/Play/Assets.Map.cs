@@ -3,9 +3,6 @@ using UnityEngine;
 
 public static partial class Assets
 {
-	// Stages drawn on the map: enough for the map's jobs.
-	const int MapStages = 10;
-
 	static partial void RegisterMap()
 	{
 		Engine.Scenes["map"] = MapScene;
@@ -42,7 +39,7 @@ public static partial class Assets
 		cam.AddComponent<maps>();
 		topUI top = Make<topUI>("topUI");
 		Under<UILabel>(top.gameObject, "retimeShow");
-		for (int i = 1; i <= MapStages; i++)
+		for (int i = 1; i <= BattleStages; i++)
 		{
 			lvDian point = Make<lvDian>("lvDian" + i);
 			point.thisID = i;
