@@ -68,7 +68,7 @@ public class iTween : MonoBehaviour
 		return v;
 	}
 
-	static Vector3 Lerp(Vector3 a, Vector3 b, float p) { return new Vector3(a.x + (b.x - a.x) * p, a.y + (b.y - a.y) * p, a.z + (b.z - a.z) * p); }
+	static Vector3 Lerp(Vector3 a, Vector3 b, float p) { return a + (b - a) * p; }
 
 	void Begin()
 	{
@@ -135,18 +135,17 @@ public class iTween : MonoBehaviour
 	Vector3 OnPath(float p)
 	{
 		float total = 0f;
-		for (int i = 1; i < path.Length; i++) total += Dist(path[i - 1], path[i]);
+		for (int i = 1; i < path.Length; i++) total += (path[i] - path[i - 1]).magnitude;
 		float left = total * p;
 		for (int i = 1; i < path.Length; i++)
 		{
-			float d = Dist(path[i - 1], path[i]);
+			float d = (path[i] - path[i - 1]).magnitude;
 			if (left <= d && d > 0f) return Lerp(path[i - 1], path[i], left / d);
 			left -= d;
 		}
 		return path[path.Length - 1];
 	}
 
-	static float Dist(Vector3 a, Vector3 b) { return (float)Math.Sqrt((b.x - a.x) * (b.x - a.x) + (b.y - a.y) * (b.y - a.y) + (b.z - a.z) * (b.z - a.z)); }
 
 	void Update()
 	{
