@@ -81,6 +81,7 @@ public static partial class Assets
 		score.gou = new GameObject("gou");
 		score.gou.transform.parent = score.transform;
 		score.gou.SetActive(false);
+		score.gou.AddComponent<uiGou>();
 		score.scorePop = Under<HUDPopUp>(score.gameObject, "scorePop");
 		score.scorePop.txt = Under<tk2dTextMesh>(score.scorePop.gameObject, "txt");
 		score.scorePop.txt.gameObject.SetActive(false);

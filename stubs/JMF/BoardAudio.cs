@@ -77,9 +77,10 @@ public class BoardAudio : MonoBehaviour
 
 public class BoardAnim : MonoBehaviour
 {
-	// Nothing is drawn: the animation asked for is printed.
+	// Nothing is drawn: the animation asked for is printed; with no more moves the game's notice shows.
 	public void doAnim(animType type, int x, int y, int n)
 	{
 		Debug.Log("doAnim " + type + " at " + x + "," + y + " (" + n + ")");
+		if (type == animType.NOMOREMOVES) Instantiate(Resources.Load("nomoremoves"));
 	}
 }

@@ -87,8 +87,13 @@ public class BoardTests
 		Assert.Equal(Global.Items_getMd5(gm.score.ToString(), "1sc"), gm.scoreSig);
 		Assert.Equal("+" + Global.Coinsper, gm.GetComponentsInChildren<HUDPopUp>()[0].txt.text);
 		Assert.Equal("4", Global.GetItems10(ItemsEnum.Life));
+		// The score goal is met: its check mark pops in.
+		Transform gou = Object.FindObjectOfType<uiGou>().transform;
+		Play.Run("wait 0.1");
+		Assert.True(gou.localScale.x > 1 && gou.localPosition.z == -18);
 
 		Play.Run("wait 3");
+		Assert.Equal(Vector3.one, gou.localScale);
 		gm.score = 1000;
 		Lay(3, 0, 0, 1, 0, 2, 1);
 		Play.Run("swap 2 0 2 1");
@@ -116,6 +121,20 @@ public class BoardTests
 		Play.Run("swap 2 0 2 1");
 		Assert.Equal(30, gm.moves);
 		Assert.Equal(units, Units(Chacter.Peasants));
+	}
+
+	[Fact]
+	public void ABoardWithNoMoveShowsTheNotice()
+	{
+		GameManager gm = Battle();
+		for (int x = 0; x < 7; x++)
+			for (int y = 0; y < 7; y++) Set(x, y, (x + 2 * y) % 4);
+		gm.notifyBoardHasChanged();
+		Play.Run("wait 1");
+		nomoremoves notice = Object.FindObjectOfType<nomoremoves>();
+		Assert.InRange(notice.jindutiao.fillAmount, 0.1f, 0.9f);
+		Play.Run("wait 3.5");
+		Assert.True(notice == null);
 	}
 
 	[Fact]
