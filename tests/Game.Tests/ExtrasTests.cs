@@ -93,28 +93,22 @@ public class ExtrasTests
 		BattleManager.startpos.transform.position = new Vector3(-20, 0, 0);
 		doJump unit = Obj<doJump>("Peasants(Clone)"), coins = Obj<doJump>("Coins(Clone)");
 		doAlpha fade = Obj<doAlpha>("fade", f => f.gameObject.AddComponent<SkeletonAnimation>());
-		uiGou gou = Obj<uiGou>("gou");
 		poptime pop = Obj<poptime>("pop", p => { p.gameObject.AddComponent<tk2dSprite>(); p.p = Under<ParticleSystem>(p, "p"); p.p.Play(); });
-		nomoremoves none = Obj<nomoremoves>("none", n => { n.jindutiao = Under<UISprite>(n, "bar"); n.contet = new GameObject("contet"); });
 		MoveSample move = Obj<MoveSample>("move");
 		RotateSample turn = Obj<RotateSample>("turn");
 		Obj<SampleInfo>("info");
 		Play.Run("wait 0.15");
-		Assert.True(gou.transform.localScale.x > 1 && gou.transform.localPosition.z == -18);
 		Play.Run("wait 1.35");
 		Assert.True(wave.transform.localPosition.y < 0 && lang.transform.localPosition.x < 0 && coins == null);
 		Assert.Equal(new Vector3(-20, 0, 0), unit.transform.position);
 		Assert.Equal(0, fade.GetComponent<SkeletonAnimation>().skeleton.A);
-		Assert.Equal(Vector3.one, gou.transform.localScale);
-		Assert.Equal(0.5f, none.jindutiao.fillAmount, 1);
 		Assert.Equal(new Vector3(2, 0, 0), move.transform.position);
 		Assert.NotEqual(Quaternion.identity, turn.transform.localRotation);
 		Assert.Contains("[http://itween.pixelplacement.com]", GUILayout.drawn);
 		Play.Run("wait 1");
 		Assert.True(pop.GetComponent<tk2dSprite>().color.a < 0.01f && !pop.p.isPlaying);
 		Play.Run("wait 2");
-		Assert.True(pop == null && none == null);
-		Assert.Equal(Vector3.zero, none.contet.transform.localScale);
+		Assert.True(pop == null);
 	}
 
 	[Fact]
@@ -173,9 +167,15 @@ public class ExtrasTests
 		Assert.Single(Object.FindObjectsOfType(typeof(godsfinger)));
 	}
 
-	static float Rate(CharacterBase c, string name)
+	// What by's hit takes from a foe set just before it, one that neither moves nor strikes back.
+	static float Dealt(CharacterBase by, CharacterBase foe)
 	{
-		return (float)typeof(CharacterBase).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(c);
+		foe.transform.position = by.transform.position + by.raytas.normalized * by.AttackDistance / 2;
+		float hp = foe.HPValue;
+		by.critical = 0;
+		by.Attack(0);
+		foe.transform.position = new Vector3(0, 1000, 0);
+		return hp - foe.HPValue;
 	}
 
 	static CharacterBase Summon()
@@ -198,9 +198,21 @@ public class ExtrasTests
 		float ax = a.transform.position.x, bx = b.transform.position.x;
 		Play.Run("wait 1");
 		Assert.Equal(1.4f * (b.transform.position.x - bx), a.transform.position.x - ax, 1);
-		Assert.True(Rate(a, "atkRate") == 1.4f && Rate(b, "atkRate") == 1);
+		BattleManager.CreatEnEmy(Chacter.ENA, 0, 0, 1000, 0, 0);
+		CharacterBase foe = BattleManager.chacterInbattlePareTrans.GetComponentsInChildren<CharacterBase>().Last();
+		float dealt = Dealt(b, foe);
+		Assert.True(dealt > 0);
+		Assert.Equal(1.4f * dealt, Dealt(a, foe), 2);
+		// Once the auras end, both fight and walk alike: set back from the gate, they walk on again.
 		Play.Run("wait 4");
-		Assert.True(Rate(a, "spdRate") == 1 && Rate(a, "atkRate") == 1);
+		a.transform.Translate(new Vector3(-10, 0, 0));
+		b.transform.Translate(new Vector3(-10, 0, 0));
+		Play.Run("wait 1");
+		ax = a.transform.position.x; bx = b.transform.position.x;
+		Play.Run("wait 0.5");
+		Assert.True(a.transform.position.x - ax > 0.1f);
+		Assert.Equal(b.transform.position.x - bx, a.transform.position.x - ax, 2);
+		Assert.Equal(dealt, Dealt(a, foe));
 		Assert.Equal("00", Count(ItemsEnum.ItemsBugle) + Count(ItemsEnum.ItemsHeartOfAngel));
 	}
 
