@@ -1,4 +1,4 @@
-// Stands in for the Spine runtime: animations (length and events) and the curve and translate timelines.
+// Stands in for the Spine runtime: animations (length and events) and the curve and translate timelines' keys.
 using System.Collections.Generic;
 
 namespace Spine {
@@ -46,31 +46,13 @@ namespace Spine {
 		public abstract void Apply (Skeleton skeleton, float lastTime, float time, List<Event> firedEvents, float alpha);
 	}
 
-	// Keys are [time, x, y] triples; x and y are added to the bone's setup position.
-	public class TranslateTimeline : CurveTimeline {
+	// Keys are [time, x, y] triples; the game's ScaleTimeline applies them.
+	public abstract class TranslateTimeline : CurveTimeline {
 		public int boneIndex;
 		public float[] frames;
 
 		public TranslateTimeline (int frameCount) : base(frameCount) {
 			frames = new float[frameCount * 3];
-		}
-
-		public override void Apply (Skeleton skeleton, float lastTime, float time, List<Event> firedEvents, float alpha) {
-			if (time < frames[0]) return;
-			Bone bone = skeleton.bones[boneIndex];
-			float x, y;
-			if (time >= frames[frames.Length - 3]) {
-				x = frames[frames.Length - 2];
-				y = frames[frames.Length - 1];
-			} else {
-				int i = Animation.binarySearch(frames, time, 3);
-				float prevTime = frames[i - 3], percent = (time - prevTime) / (frames[i] - prevTime);
-				percent = GetCurvePercent(i / 3 - 1, percent < 0 ? 0 : (percent > 1 ? 1 : percent));
-				x = frames[i - 2] + (frames[i + 1] - frames[i - 2]) * percent;
-				y = frames[i - 1] + (frames[i + 2] - frames[i - 1]) * percent;
-			}
-			bone.x += (bone.data.x + x - bone.x) * alpha;
-			bone.y += (bone.data.y + y - bone.y) * alpha;
 		}
 	}
 }

@@ -18,17 +18,17 @@ namespace Spine {
 	}
 
 	public class BoneData {
-		public float x, y, rotation, scaleX = 1, scaleY = 1;
+		public float rotation, scaleX = 1, scaleY = 1;
 	}
 
 	public class Bone {
 		public BoneData data;
-		public float x, y, rotation, scaleX, scaleY;
+		public float rotation, scaleX, scaleY;
 
 		// Starts in the setup pose.
 		public Bone (BoneData data) {
 			this.data = data;
-			x = data.x; y = data.y; rotation = data.rotation; scaleX = data.scaleX; scaleY = data.scaleY;
+			rotation = data.rotation; scaleX = data.scaleX; scaleY = data.scaleY;
 		}
 	}
 
