@@ -32,10 +32,10 @@ namespace UnityEngine
 
 	public class BoxCollider : Collider
 	{
-		public Vector3 center, size = Vector3.one;
+		public Vector3 size = Vector3.one;
 		public override Bounds bounds
 		{
-			get { return new Bounds(transform.position + center, Vector3.Scale(size, transform.lossyScale)); }
+			get { return new Bounds(transform.position, Vector3.Scale(size, transform.lossyScale)); }
 		}
 	}
 
@@ -214,15 +214,13 @@ namespace UnityEngine
 	// No network here: a request is made to no server and answers with empty text at once.
 	public class WWWForm
 	{
-		public readonly Dictionary<string, string> fields = new Dictionary<string, string>();
-		public void AddField(string name, string value) { fields[name] = value; }
+		public void AddField(string name, string value) { }
 	}
 
 	public class WWW
 	{
-		public readonly string url;
 		public string text = "";
-		public WWW(string url, WWWForm form) { this.url = url; Debug.Log("WWW " + url + " (no network)"); }
+		public WWW(string url, WWWForm form) { Debug.Log("WWW " + url + " (no network)"); }
 	}
 
 	// Stands in for the Android Java bridge: records and prints the static calls made.

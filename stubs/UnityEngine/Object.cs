@@ -215,7 +215,6 @@ namespace UnityEngine
 		public Vector3 right { get { return new Vector3(1, 0, 0); } }
 		public void Rotate(Vector3 euler) { localEulerAngles = localEulerAngles + euler; }
 		public void Translate(Vector3 move) { localPosition = localPosition + move; }
-		public int childCount { get { return children.Count; } }
 		public Transform Find(string path)
 		{
 			Transform t = this;

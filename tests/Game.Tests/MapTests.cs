@@ -47,8 +47,8 @@ public class MapTests
 		Global.AddItemsCount(ItemsEnum.bsc, 1234567);
 		Global.LevelUnlock = Global.LevelNow = 9;
 		Play.Run("click index play", "wait 4");
-		Assert.Equal(1 + 3, GameObject.Find("lvDian1/unlock").transform.childCount);
-		Assert.Equal(1 + 1, GameObject.Find("lvDian2/unlock").transform.childCount);
+		Assert.Equal(1 + 3, GameObject.Find("lvDian1/unlock").transform.Cast<Transform>().Count());
+		Assert.Equal(1 + 1, GameObject.Find("lvDian2/unlock").transform.Cast<Transform>().Count());
 		Assert.True(Play.Find<lvDian>("lvDian9").now.activeSelf);
 		lvDian locked = Play.Find<lvDian>("lvDian10");
 		Assert.True(locked.locked.activeSelf && !locked.now.activeSelf && !locked.GetComponent<tk2dButton>().enabled);
