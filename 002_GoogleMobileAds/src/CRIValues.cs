@@ -6,13 +6,10 @@ public class CRIValues : MonoBehaviour {
 	public static List<Vector2> Swordsmen = new List<Vector2>();
 	public static List<Vector2> Pikemen = new List<Vector2>();
 	public static List<Vector2> SergeantSwordsmen = new List<Vector2>();
-	public static List<Vector2> Archers = new List<Vector2>();
 	public static List<Vector2> EagleWarrior = new List<Vector2>();
 	public static List<Vector2> ArmouredSwordsmen = new List<Vector2>();
-	public static List<Vector2> Warlock = new List<Vector2>();
 	public static List<Vector2> FeudalKnights = new List<Vector2>();
 	public static List<Vector2> RoyalKnights = new List<Vector2>();
-	public static List<Vector2> Wizards = new List<Vector2>();
 	public static List<Vector2> RoyalGuards = new List<Vector2>();
 	public static void init(){
 		// The tree names no critical numbers, so these are plain ones: x is the chance in percent,
@@ -47,8 +44,6 @@ public class CRIValues : MonoBehaviour {
 		SergeantSwordsmen.Add (new Vector2(9,4500));
 		SergeantSwordsmen.Add (new Vector2(10,100000000));
 
-		Archers.Add (new Vector2(0,0));
-
 		EagleWarrior.Add (new Vector2(5,300));
 		EagleWarrior.Add (new Vector2(6,900));
 		EagleWarrior.Add (new Vector2(7,1800));
@@ -63,8 +58,6 @@ public class CRIValues : MonoBehaviour {
 		ArmouredSwordsmen.Add (new Vector2(9,4500));
 		ArmouredSwordsmen.Add (new Vector2(10,100000000));
 
-		Warlock.Add (new Vector2(0,0));
-
 		FeudalKnights.Add (new Vector2(5,300));
 		FeudalKnights.Add (new Vector2(6,900));
 		FeudalKnights.Add (new Vector2(7,1800));
@@ -78,8 +71,6 @@ public class CRIValues : MonoBehaviour {
 		RoyalKnights.Add (new Vector2(8,3000));
 		RoyalKnights.Add (new Vector2(9,4500));
 		RoyalKnights.Add (new Vector2(10,100000000));
-
-		Wizards.Add (new Vector2(0,0));
 
 		RoyalGuards.Add (new Vector2(5,300));
 		RoyalGuards.Add (new Vector2(6,900));
@@ -106,26 +97,17 @@ public class CRIValues : MonoBehaviour {
 		case Chacter.SergeantSwordsmen:
 			list = SergeantSwordsmen;
 			break;
-		case Chacter.Archers:
-			list = Archers;
-			break;
 		case Chacter.EagleWarrior:
 			list = EagleWarrior;
 			break;
 		case Chacter.ArmouredSwordsmen:
 			list = ArmouredSwordsmen;
 			break;
-		case Chacter.Warlock:
-			list = Warlock;
-			break;
 		case Chacter.FeudalKnights:
 			list = FeudalKnights;
 			break;
 		case Chacter.RoyalKnights:
 			list = RoyalKnights;
-			break;
-		case Chacter.Wizards:
-			list = Wizards;
 			break;
 		case Chacter.RoyalGuards:
 			list = RoyalGuards;
