@@ -28,6 +28,7 @@ public static partial class Assets
 			tit.slotContainer.fillChacterConter = Bars(tit.slotContainer.gameObject, "fillChacterConter");
 			// The fight button, which the map's tutorial (teachmap2) finds by name.
 			tit.slotContainer.fightBtn = Under<UIButton>(tit.slotContainer.gameObject, "NextBtn");
+			Button(tit.slotContainer.fightBtn.gameObject, go, "goNext");
 
 			// The items side waits off screen until goNext slides it in.
 			tit.BuyItemContainer = Under<UIWidget>(go, "BuyItemContainer");
@@ -45,6 +46,8 @@ public static partial class Assets
 				buy.thisItem = it;
 				buy.addOjb = count.gameObject;
 				buy.cons = coins.gameObject;
+				// The buy button, hidden while the item is locked.
+				buy.unlockedContent = Button(Node(buy.gameObject, "unlockedContent"), buy.gameObject, "doBuy");
 			}
 		};
 	}

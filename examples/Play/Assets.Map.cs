@@ -43,7 +43,9 @@ public static partial class Assets
 		{
 			lvDian point = Make<lvDian>("lvDian" + i);
 			point.thisID = i;
-			point.gameObject.AddComponent<tk2dButton>();
+			tk2dButton button = point.gameObject.AddComponent<tk2dButton>();
+			button.targetObject = point.gameObject;
+			button.messageName = "Onclick";
 			point.now = Under<tk2dSprite>(point.gameObject, "now").gameObject;
 			point.unlock = new GameObject("unlock");
 			point.unlock.transform.parent = point.transform;

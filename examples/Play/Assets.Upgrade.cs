@@ -27,9 +27,10 @@ public static partial class Assets
 			ArmyItems card = Under<ArmyItems>(main.armyContainer, c.ToString());
 			card.chacter = c;
 			card.unlockcontent = Node(card.gameObject, "unlockcontent");
-			foreach (string add in new[] { "ATKAddBtn", "DEFAddBtn", "HPAddBtn", "SPDAddBtn" }) Under<UISprite>(card.unlockcontent, add);
+			foreach (string stat in new[] { "ATK", "DEF", "HP", "SPD" })
+				Button(Under<UISprite>(card.unlockcontent, stat + "AddBtn").gameObject, card.gameObject, "doUpgrade" + stat);
 			card.CriIco = Under<UISprite>(card.unlockcontent, "CriIco");
-			Under<UISprite>(card.CriIco.gameObject, "CRIAddBtn");
+			Button(Under<UISprite>(card.CriIco.gameObject, "CRIAddBtn").gameObject, card.gameObject, "doUpgradeCRI");
 			card.ATKlevelContainer = Bars(card.unlockcontent, "ATKlevelContainer");
 			card.DEFlevelContainer = Bars(card.unlockcontent, "DEFlevelContainer");
 			card.HPlevelContainer = Bars(card.unlockcontent, "HPlevelContainer");
@@ -41,7 +42,7 @@ public static partial class Assets
 			CampItems card = Under<CampItems>(main.campContainer, c.ToString());
 			card.chacter = c;
 			card.unlockcontent = Node(card.gameObject, "unlockcontent");
-			Under<UISprite>(card.unlockcontent, "AddBtn");
+			Button(Under<UISprite>(card.unlockcontent, "AddBtn").gameObject, card.gameObject, "doUpgrade");
 			card.levelContainer = Bars(card.unlockcontent, "levelContainer");
 		}
 		foreach (ItemsEnum it in ItemKinds)
@@ -49,7 +50,7 @@ public static partial class Assets
 			ItemItems card = Under<ItemItems>(main.itemContainer, it.ToString());
 			card.thisItem = it;
 			card.unlockcontent = Node(card.gameObject, "unlockcontent");
-			Under<UISprite>(card.unlockcontent, "AddBtn");
+			Button(Under<UISprite>(card.unlockcontent, "AddBtn").gameObject, card.gameObject, "doUpgrade");
 			card.levelContainer = Bars(card.unlockcontent, "levelContainer");
 			// Shown only when the item is locked.
 			card.lockatTxt = Under<UILabel>(card.gameObject, "lockatTxt");

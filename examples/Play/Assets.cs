@@ -42,6 +42,15 @@ public static partial class Assets
 		return c;
 	}
 
+	// Joins a button to its method as the prefab would: a press sends message to target.
+	static GameObject Button(GameObject button, GameObject target, string message)
+	{
+		UIButtonMessage m = button.AddComponent<UIButtonMessage>();
+		m.target = target;
+		m.functionName = message;
+		return button;
+	}
+
 	// Every clip field holds a blank clip; every clip array as many as the code indexes (at most 15).
 	static void Clips(AudioSourceScript a)
 	{

@@ -27,9 +27,15 @@ public static class Player
 			case "load": Engine.LoadLevelNow(w[1]); break;
 			case "wait": Engine.Step(Num(w[1])); break;
 			case "click":
-				GameObject target = GameObject.Find(w[1]);
+				GameObject target = Lookup(w[1]);
 				if (target == null) return "no object " + w[1];
-				target.SendMessage(w[2], w.Length > 3 ? Arg(w[3]) : null);
+				string method = w.Length > 2 ? w[2] : "OnClick";
+				// A press on one of the game's buttons, or of the message one sends, goes through that button.
+				Behaviour button = Buttons(target.transform.root).FirstOrDefault(b => b.gameObject == target || (Target(b) == target && Message(b) == method));
+				string refused = Refused(button != null ? button.gameObject : target, button);
+				if (refused != null) return refused;
+				if (button != null) Target(button).SendMessage(Message(button));
+				else target.SendMessage(method, w.Length > 3 ? Arg(w[3]) : null);
 				break;
 			case "tap": Input.Press(new Vector3(Num(w[1]), Num(w[2]), 0)); Engine.Step(Engine.FrameTime); Input.Release(); break;
 			case "press": Input.Press(new Vector3(Num(w[1]), Num(w[2]), 0)); break;
@@ -68,6 +74,34 @@ public static class Player
 			il.Emit(System.Reflection.Emit.OpCodes.Ret);
 			rerun.Invoke(null, null);
 		}
+	}
+
+	// An object by name or path; a path from an active object reaches hidden ones too.
+	static GameObject Lookup(string path)
+	{
+		int cut = path.IndexOf('/');
+		GameObject found = GameObject.Find(path), head = cut < 0 ? null : GameObject.Find(path.Substring(0, cut));
+		Transform hidden = found == null && head != null ? head.transform.Find(path.Substring(cut + 1)) : null;
+		return hidden != null ? hidden.gameObject : found;
+	}
+
+	// The buttons under t, hidden ones included: tk2d's with their target and message, NGUI's with a UIButtonMessage.
+	static IEnumerable<Behaviour> Buttons(Transform t)
+	{
+		Behaviour own = (Behaviour)t.GetComponent<tk2dButton>() ?? t.GetComponent<UIButtonMessage>();
+		return (own != null ? new[] { own } : new Behaviour[0]).Concat(t.Cast<Transform>().SelectMany(Buttons));
+	}
+	static GameObject Target(Behaviour b) { return b is tk2dButton ? ((tk2dButton)b).targetObject : ((UIButtonMessage)b).target; }
+	static string Message(Behaviour b) { return b is tk2dButton ? ((tk2dButton)b).messageName : ((UIButtonMessage)b).functionName; }
+
+	// Why a press does nothing: the object is hidden, its button disabled, or the UI camera over it (in its root) is off.
+	static string Refused(GameObject pressed, Behaviour button)
+	{
+		UIButton ui = pressed.GetComponent<UIButton>();
+		string why = !pressed.activeInHierarchy ? "is hidden"
+			: (button != null && !button.enabled) || (ui != null && !(ui.enabled && ui.isEnabled)) ? "is disabled"
+			: pressed.transform.root.GetComponentsInChildren<UICamera>().Any(c => !c.enabled) ? "is behind a disabled UI camera" : null;
+		return why == null ? null : Path(pressed.transform) + " " + why + ": not pressed";
 	}
 
 	static float Num(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

@@ -54,6 +54,13 @@ public class UIButton : MonoBehaviour
 	}
 }
 
+// A button's message: the host presses the button, which sends functionName to target.
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+}
+
 // Nothing is dragged here, so ResetPosition puts the view back where it started.
 public class UIScrollView : MonoBehaviour
 {

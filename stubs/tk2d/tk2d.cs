@@ -23,8 +23,12 @@ public class tk2dTextMesh : MonoBehaviour
 	public Vector3 scale = Vector3.one;
 }
 
-// Clicks are passed on by the host; enabled is all the button holds here.
-public class tk2dButton : MonoBehaviour { }
+// The host presses it: while enabled, a press sends messageName to targetObject.
+public class tk2dButton : MonoBehaviour
+{
+	public GameObject targetObject;
+	public string messageName = "";
+}
 
 public class tk2dSpriteAnimator : MonoBehaviour
 {
