@@ -20,7 +20,7 @@ public class ArmyTests
 		Play.Run("click Pikemen OnClick", "wait 1");
 		Assert.Equal("63 / 80", Slots().gailvs.text);
 		Assert.Equal("needmoreUnit", Slots().tipsLabel.text);
-		Assert.False(Slots().fightBtn.isEnabled);
+		Assert.Equal("ChooseArmyTit/container/slotContainer/NextBtn is disabled: not pressed", Play.Run("click ChooseArmyTit goNext").Trim());
 		Assert.False(Play.Find<ChooseItems>("Pikemen").isSelected);
 		Assert.Null(GameObject.Find("fillChacterConter/tiao2"));
 
@@ -28,7 +28,7 @@ public class ArmyTests
 		Assert.True(Slots().fightBtn.isEnabled);
 		Assert.NotNull(GameObject.Find("fillChacterConter/tiao2"));
 
-		Play.Run("click ChooseArmyTit goNext", "wait 3");
+		Play.Run("click NextBtn", "wait 3");
 		Assert.Equal("gameSense", Application.loadedLevelName);
 		List<string> saved = ES2.Load<List<string>>("Global.png?tag=ChoosenArmy" + IndexGreatUUID.jiamistr);
 		Assert.Equal(new[] { "Pikemen", "Swordsmen", "Peasants" }, saved);
@@ -77,10 +77,11 @@ public class ArmyTests
 		Play.Fresh();
 		Global.LevelUnlock = 4;
 		Global.AddItemsCount(ItemsEnum.bsc, 200);
-		Play.Run("load map", "click lvDian4 Onclick", "wait 1", "click ChooseArmyTit goNext", "wait 1");
+		Play.Run("load map", "click lvDian4 Onclick", "wait 1", "click NextBtn", "wait 1");
 		Assert.Equal("unlockat\nStage 8", Play.Find<Buyitems>("ItemsBugle").unlockTxt.text);
+		Assert.Equal("ChooseArmyTit/BuyItemContainer/ItemsBugle/unlockedContent is hidden: not pressed", Play.Run("click ItemsBugle doBuy").Trim());
 
-		Play.Run("click ItemsGodsFinger doBuy");
+		Play.Run("click ItemsGodsFinger/unlockedContent");
 		Assert.Equal("80", Global.GetItems10(ItemsEnum.bsc));
 		Assert.Equal("1", Global.GetItems10(ItemsEnum.ItemsGodsFinger));
 		Assert.Equal("+1", Play.Find<UILabel>("ItemsGodsFingerCount/addtext(Clone)").text);

@@ -346,6 +346,7 @@ public class ExtrasTests
 		Play.Run("load upgrade", "wait 3");
 		teach4 t4 = Object.FindObjectOfType<teach4>();
 		Assert.True(Said() == "mapteach3txt" && !t4.mouse.activeSelf);
+		Assert.EndsWith("ATKAddBtn is behind a disabled UI camera: not pressed", Play.Run("click Peasants doUpgradeATK").Trim());
 		Play.Run("tap 360 640", "click Peasants doUpgradeATK", "click UpgradeArmyTit doUpgrade", "wait 1");
 		Assert.True(t4.mouse.activeSelf && !t4.zhe.activeSelf);
 		Assert.Equal(GameObject.Find("BackBtn").transform.position.x, t4.mouse.transform.position.x);

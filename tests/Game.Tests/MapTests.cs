@@ -79,7 +79,9 @@ public class MapTests
 	public void PickingAStageOpensItsArmyOrWaitsForALife()
 	{
 		ToMap(5);
-		Play.Run("click lvDian3 Onclick", "wait 1");
+		// A locked stage's button is disabled.
+		Assert.Equal("lvDian6 is disabled: not pressed", Play.Run("click lvDian6 Onclick").Trim());
+		Play.Run("click lvDian3", "wait 1");
 		Assert.Equal(3, Global.LevelNow);
 		Assert.Equal(3, Play.Find<ChooseArmyTit>("ChooseArmyTit").stageID);
 

@@ -44,7 +44,7 @@ public class UpgradeTests
 	{
 		Play.Fresh();
 		Global.AddItemsCount(ItemsEnum.bsc, 3000);
-		Play.Run("load upgrade", "wait 1", "click Peasants doUpgradeATK");
+		Play.Run("load upgrade", "wait 1", "click Peasants/unlockcontent/ATKAddBtn");
 		UpgradeArmyTit tit = Play.Find<UpgradeArmyTit>("UpgradeArmyTit");
 		Assert.Equal(new[] { "3", "5", "50" }, new[] { tit.dataNow.text, tit.dataAfter.text, tit.useCoins.text });
 
@@ -89,7 +89,7 @@ public class UpgradeTests
 		Assert.NotNull(GameObject.Find("Peasants/unlockcontent/ATKAddBtn"));
 		Play.Run("click Peasants doUpgradeATK", "click UpgradeArmyTit doUpgrade", "wait 1");
 		Assert.Equal("0", Global.GetItems10(ItemsEnum.bsc));
-		Assert.Null(GameObject.Find("Peasants/unlockcontent/ATKAddBtn"));
+		Assert.Equal("UpgradeRoot/upgradeMain/armyContainer/Peasants/unlockcontent/ATKAddBtn is hidden: not pressed", Play.Run("click Peasants doUpgradeATK").Trim());
 
 		Play.Run("click Peasants doUpgradeDEF", "click UpgradeArmyTit doUpgrade");
 		Assert.Equal("9,0,0,0,0,0", Global.CharactersSlot["Peasants"]);
@@ -104,7 +104,7 @@ public class UpgradeTests
 		Global.LevelUnlock = 5;
 		Global.CharactersSlot["Items"] = "0,-1,-1,-1,-1";
 		Global.AddItemsCount(ItemsEnum.bsc, 1000);
-		Play.Run("load upgrade", "wait 1", "click itemBtn OnClick", "click ItemsGodsFinger doUpgrade");
+		Play.Run("load upgrade", "wait 1", "click itemBtn OnClick", "click ItemsGodsFinger/unlockcontent/AddBtn");
 		UpgradeItemsTit tit = Play.Find<UpgradeItemsTit>("UpgradeItemsTit");
 		Assert.Equal(new[] { "110", "150", "960" }, new[] { tit.canshu1dataNow.text, tit.canshu1dataAfter.text, tit.useCoins.text });
 
@@ -113,5 +113,11 @@ public class UpgradeTests
 		Assert.Equal("1,-1,-1,-1,-1", SavedSlots()["Items"]);
 		Assert.Equal("150", Play.Find<ItemItems>("ItemsGodsFinger").ATKvalue.text);
 		Assert.Equal("unlockat Stage 8", Play.Find<ItemItems>("ItemsBugle").lockatTxt.text);
+
+		// At the last level the button is hidden.
+		Global.CharactersSlot["Items"] = "9,-1,-1,-1,-1";
+		Play.Run("load upgrade", "wait 1", "click itemBtn OnClick");
+		Assert.Equal("UpgradeRoot/upgradeMain/itemContainer/ItemsGodsFinger/unlockcontent/AddBtn is hidden: not pressed",
+			Play.Run("click ItemsGodsFinger doUpgrade").Trim());
 	}
 }
