@@ -135,9 +135,10 @@ public static class NGUITools
 	public static AudioClip lastPlayed;
 	public static int playCount;
 	public static void PlaySound(AudioClip clip) { PlaySound(clip, 1f); }
+	// The game's sound switch stands for NGUI's sound volume: while it is off, nothing plays.
 	public static void PlaySound(AudioClip clip, float volume)
 	{
-		if (clip == null) return;
+		if (clip == null || !Global.SoundEff) return;
 		lastPlayed = clip;
 		playCount++;
 		Debug.Log("PlaySound " + clip.name + " volume " + volume);

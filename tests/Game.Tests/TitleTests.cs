@@ -52,7 +52,10 @@ public class TitleTests
 	{
 		string folder = Play.Fresh();
 		UICamera title = Play.Find<UICamera>("indexcam");
-		Play.Run("click index doOpt", "wait 0.5", "click OptUI(Clone) MusicBtn", "click OptUI(Clone) SoundBtn", "click OptUI(Clone) restgmae");
+		Play.Run("click index doOpt", "wait 0.5", "click OptUI(Clone) MusicBtn");
+		int clicks = NGUITools.playCount;
+		Play.Run("click OptUI(Clone) SoundBtn", "click OptUI(Clone) restgmae");
+		Assert.Equal(clicks, NGUITools.playCount);
 		OptUI opt = Play.Find<OptUI>("OptUI(Clone)");
 		Assert.False(Global.MusicEff || Global.SoundEff || title.enabled);
 		Assert.NotEqual(Color.white, opt.musicb.color);
@@ -66,6 +69,9 @@ public class TitleTests
 		Play.Run("click index doOpt", "click OptUI(Clone) MusicBtn");
 		Assert.True(Global.MusicEff && Play.Find<AudioSource>("AudioSource").isPlaying);
 		Assert.Equal(Color.white, Play.Find<OptUI>("OptUI(Clone)").musicb.color);
+		Assert.Equal(0, NGUITools.playCount);
+		Play.Run("click OptUI(Clone) SoundBtn");
+		Assert.Equal(1, NGUITools.playCount);
 	}
 
 	[Fact]
@@ -121,6 +127,11 @@ public class TitleTests
 		Assert.Contains(NGUITools.lastPlayed, a.WizardsbeHitSd);
 		a.playDeathSounds(Chacter.ENL);
 		Assert.Same(a.ENLDeathSd[0], NGUITools.lastPlayed);
+		Assert.Equal(5, NGUITools.playCount);
+		// With sound off, none plays.
+		Global.SoundEff = false;
+		Play.Run("wait 0.1");
+		a.playOutSounds(Chacter.Peasants);
 		Assert.Equal(5, NGUITools.playCount);
 	}
 }
