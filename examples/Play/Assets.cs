@@ -62,7 +62,7 @@ public static partial class Assets
 		if (GameObject.Find("AudioSource") == null)
 		{
 			GameObject audio = new GameObject("AudioSource");
-			audio.AddComponent<AudioSource>();
+			audio.AddComponent<AudioSource>().loop = true;
 			Clips(audio.AddComponent<AudioSourceScript>());
 			Make<LifeTimer>("LifeTimer");
 			Make<UmengManager>("UmengManager");

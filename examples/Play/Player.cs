@@ -100,6 +100,8 @@ public static class Player
 		if (c is tk2dTextMesh) return "text=\"" + ((tk2dTextMesh)c).text + "\" " + Col(((tk2dTextMesh)c).color);
 		if (c is tk2dSprite) return "sprite=" + ((tk2dSprite)c).spriteName + " " + Col(((tk2dSprite)c).color);
 		if (c is TextMesh) return "text=\"" + ((TextMesh)c).text + "\"";
+		if (c is AudioSource) return "audio clip=" + (((AudioSource)c).clip == null ? "none" : ((AudioSource)c).clip.name) + (((AudioSource)c).isPlaying ? " playing" : "")
+			+ (((AudioSource)c).loop ? " loop" : "") + " volume=" + ((AudioSource)c).volume.ToString("0.##");
 		if (c is MonoBehaviour) return c.GetType().Name;
 		return null;
 	}

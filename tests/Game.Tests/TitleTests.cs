@@ -67,7 +67,7 @@ public class TitleTests
 		Player.Start(folder);
 		Assert.False(Global.MusicEff || Global.SoundEff || Play.Find<AudioSource>("AudioSource").isPlaying);
 		Play.Run("click index doOpt", "click OptUI(Clone) MusicBtn");
-		Assert.True(Global.MusicEff && Play.Find<AudioSource>("AudioSource").isPlaying);
+		Assert.True(Global.MusicEff && Play.Find<AudioSource>("AudioSource").isPlaying && Play.Find<AudioSource>("AudioSource").loop);
 		Assert.Equal(Color.white, Play.Find<OptUI>("OptUI(Clone)").musicb.color);
 		Assert.Equal(0, NGUITools.playCount);
 		Play.Run("click OptUI(Clone) SoundBtn");
