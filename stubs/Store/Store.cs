@@ -19,10 +19,11 @@ public static class Store
 	// The price as the store shows it.
 	public static string PriceLong(string id) { return prices[id].ToString("0.00", CultureInfo.InvariantCulture); }
 
-	// Answers a purchase with (id, receipt, paid).
+	// Answers a purchase with (id, receipt, paid) once its purchase flow is over: two frames on, after the frame it opens in.
 	public static void Purchase(string id, Action<string, string, bool> answer)
 	{
 		Debug.Log("Store.Purchase " + id + (paid ? " paid" : " unpaid"));
-		answer(id, paid ? "receipt " + id : string.Empty, paid);
+		bool isPaid = paid;
+		Engine.Later(2, () => answer(id, isPaid ? "receipt " + id : string.Empty, isPaid));
 	}
 }

@@ -26,12 +26,14 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static string pendingLevel;
+		// Answers from outside the scripts (the store's), each with the frame it arrives at.
+		static readonly List<KeyValuePair<int, Action>> later = new List<KeyValuePair<int, Action>>();
 
 		// Starts a fresh run: no objects, the clock at zero, saves in the given folder.
 		public static void Reset(string saveFolder)
 		{
 			foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
-			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); destroyQueue.Clear(); assets.Clear();
+			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); destroyQueue.Clear(); assets.Clear(); later.Clear();
 			pendingLevel = null; Application.loadedLevelName = ""; frameCount = 0;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = FrameTime;
 			SaveFolder = saveFolder;
@@ -63,6 +65,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			foreach (var l in later.Where(l => l.Key <= frameCount).ToList()) { later.Remove(l); l.Value(); }
 			foreach (MonoBehaviour m in Behaviours())
 				if (!m.started && Runs(m)) { m.started = true; Call(m, "Start", null); }
 			foreach (MonoBehaviour m in Behaviours()) if (Runs(m) && m.started) Call(m, "Update", null);
@@ -80,6 +83,9 @@ namespace UnityEngine
 		}
 
 		public static void Log(string text) { Console.WriteLine(text); }
+
+		// Runs an answer from outside the scripts the given number of frames from now.
+		public static void Later(int frames, Action answer) { later.Add(new KeyValuePair<int, Action>(frameCount + frames, answer)); }
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed && !g.isAsset).ToList(); }
 		static IEnumerable<MonoBehaviour> Behaviours() { return Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }

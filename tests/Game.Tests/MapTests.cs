@@ -150,6 +150,8 @@ public class MapTests
 		shop s = Play.Find<shop>("shop");
 		Assert.Equal(new[] { "6.00", "12.00", "50.00", "198.00" }, new[] { s.it1, s.it2, s.it3, s.it4 }.Select(r => r.MoneyLabel.text));
 		Play.Run("click it2 doBuyBrige");
+		Assert.Equal("Loading", s.tipsLable.text);
+		Play.Run("wait 0.03");
 		Assert.Equal("Error!", s.tipsLable.text);
 		Assert.Equal("0", Global.GetItems10(ItemsEnum.bsc));
 		Play.Run("wait 4.5");
@@ -167,7 +169,7 @@ public class MapTests
 			Play.Run("click topUI buyCoins", "wait 0.5", "click it1 doBuyBrige", "wait 5");
 			Assert.Equal("20000", Global.GetItems10(ItemsEnum.bsc));
 			Assert.True(Global.isShowBan);
-			Play.Run("click topUI buyCamps", "wait 0.5", "click it3 doBuyBrige");
+			Play.Run("click topUI buyCamps", "wait 0.5", "click it3 doBuyBrige", "wait 0.03");
 		}
 		finally { Store.paid = false; }
 		Assert.Equal("ThankYou", Play.Find<shop>("shop").tipsLable.text);
