@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static readonly HashSet<string> LeaveNull = new HashSet<string>();
 		public static string SaveFolder = Path.Combine(Directory.GetCurrentDirectory(), "saves");
 		public static int frameCount;
+		// The host sets this to print a script's exception and go on, as Unity does; left off (the tests), it is thrown.
+		public static bool LogExceptions;
 		internal static bool buildingAsset, loadingScene;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Component> pendingAwake = new List<Component>();
@@ -156,8 +158,11 @@ namespace UnityEngine
 			object[] args = mi.GetParameters().Length == 0 ? null
 				: new[] { value == null ? DefaultOf(mi.GetParameters()[0].ParameterType) : Convert(value, mi.GetParameters()[0].ParameterType) };
 			try { return mi.Invoke(m, args); }
+			catch (TargetInvocationException e) when (LogExceptions) { LogException(e.InnerException, m, name); return null; }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 		}
+
+		static void LogException(Exception e, MonoBehaviour m, string name) { Log(e.GetType().Name + ": " + e.Message + " (in " + m.GetType().Name + "." + name + ")"); }
 
 		static object DefaultOf(Type t) { return t.IsValueType ? Activator.CreateInstance(t) : null; }
 		static object Convert(object v, Type t)
@@ -202,7 +207,10 @@ namespace UnityEngine
 			while (c.stack.Count > 0)
 			{
 				IEnumerator top = c.stack.Peek();
-				if (!top.MoveNext()) { c.stack.Pop(); continue; }
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) when (LogExceptions) { LogException(e, c.owner, c.name ?? top.GetType().Name); break; }
+				if (!more) { c.stack.Pop(); continue; }
 				object y = top.Current;
 				if (c.done) return;
 				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
