@@ -95,7 +95,7 @@ public static class Player
 	static string Describe(Component c)
 	{
 		if (c is UILabel) return "label=\"" + ((UILabel)c).text + "\" " + Col(((UILabel)c).color);
-		if (c is UISprite) return "sprite=" + ((UISprite)c).spriteName + " fill=" + ((UISprite)c).fillAmount.ToString("0.##") + " " + Col(((UISprite)c).color);
+		if (c is UISprite) return "sprite=" + ((UISprite)c).spriteName + " fill=" + ((UISprite)c).fillAmount.ToString("0.##") + " width=" + ((UISprite)c).width + " " + Col(((UISprite)c).color);
 		if (c is UIWidget) return "widget " + Col(((UIWidget)c).color);
 		if (c is tk2dTextMesh) return "text=\"" + ((tk2dTextMesh)c).text + "\" " + Col(((tk2dTextMesh)c).color);
 		if (c is tk2dSprite) return "sprite=" + ((tk2dSprite)c).spriteName + " " + Col(((tk2dSprite)c).color);

@@ -5,8 +5,9 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
-	public int width;
-	public int height;
+	// NGUI's default size, unless a prefab gives another.
+	public int width = 100;
+	public int height = 100;
 	public float alpha { get { return color.a; } set { Color c = color; c.a = value; color = c; } }
 }
 

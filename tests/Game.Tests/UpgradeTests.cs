@@ -26,6 +26,7 @@ public class UpgradeTests
 		Assert.Equal("3", peasants.ATKvalue.text);
 		Assert.True(peasants.ATKlevelContainer.bg[8].activeSelf);
 		Assert.False(peasants.ATKlevelContainer.tiao[0].activeSelf);
+		Assert.Equal((int)(gailvValues.getData(Chacter.Peasants, 0).x / 40f * 100), peasants.OddsTiao.width);
 		ArmyItems locked = Play.Find<ArmyItems>("SergeantSwordsmen");
 		Assert.Equal("unlockat Stage 6", locked.lockatTxt.text);
 		Assert.Equal("lock", locked.ico.spriteName);
