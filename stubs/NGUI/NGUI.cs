@@ -146,10 +146,10 @@ public static class NGUITools
 	}
 }
 
-// With no dictionary loaded, NGUI answers each key with the key itself.
+// With no dictionary loaded, NGUI answers each key with the key itself. The language starts as the device's.
 public static class Localization
 {
-	public static string language = "English";
+	public static string language = Application.systemLanguage.ToString();
 	public static string Get(string key) { return key; }
 }
 

@@ -406,6 +406,11 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate;
 		public static string loadedLevelName = "";
+		// The device's language is the machine's own UI language (on Linux set by LANG).
+		public static SystemLanguage systemLanguage
+		{
+			get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; }
+		}
 		public static void LoadLevel(string name) { Debug.Log("LoadLevel " + name); Engine.LoadLevel(name); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
