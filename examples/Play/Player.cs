@@ -129,11 +129,13 @@ public static class Player
 	static string Describe(Component c)
 	{
 		if (c is UILabel) return "label=\"" + ((UILabel)c).text + "\" " + Col(((UILabel)c).color);
-		if (c is UISprite) return "sprite=" + ((UISprite)c).spriteName + " fill=" + ((UISprite)c).fillAmount.ToString("0.##") + " " + Col(((UISprite)c).color);
+		if (c is UISprite) return "sprite=" + ((UISprite)c).spriteName + " fill=" + ((UISprite)c).fillAmount.ToString("0.##") + " width=" + ((UISprite)c).width + " " + Col(((UISprite)c).color);
 		if (c is UIWidget) return "widget " + Col(((UIWidget)c).color);
 		if (c is tk2dTextMesh) return "text=\"" + ((tk2dTextMesh)c).text + "\" " + Col(((tk2dTextMesh)c).color);
 		if (c is tk2dSprite) return "sprite=" + ((tk2dSprite)c).spriteName + " " + Col(((tk2dSprite)c).color);
 		if (c is TextMesh) return "text=\"" + ((TextMesh)c).text + "\"";
+		if (c is AudioSource) return "audio clip=" + (((AudioSource)c).clip == null ? "none" : ((AudioSource)c).clip.name) + (((AudioSource)c).isPlaying ? " playing" : "")
+			+ (((AudioSource)c).loop ? " loop" : "") + " volume=" + ((AudioSource)c).volume.ToString("0.##");
 		if (c is MonoBehaviour) return c.GetType().Name;
 		return null;
 	}

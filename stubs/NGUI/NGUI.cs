@@ -5,8 +5,9 @@ using UnityEngine;
 public class UIWidget : MonoBehaviour
 {
 	public Color color = Color.white;
-	public int width;
-	public int height;
+	// NGUI's default size, unless a prefab gives another.
+	public int width = 100;
+	public int height = 100;
 	public float alpha { get { return color.a; } set { Color c = color; c.a = value; color = c; } }
 }
 
@@ -142,19 +143,20 @@ public static class NGUITools
 	public static AudioClip lastPlayed;
 	public static int playCount;
 	public static void PlaySound(AudioClip clip) { PlaySound(clip, 1f); }
+	// The game's sound switch stands for NGUI's sound volume: while it is off, nothing plays.
 	public static void PlaySound(AudioClip clip, float volume)
 	{
-		if (clip == null) return;
+		if (clip == null || !Global.SoundEff) return;
 		lastPlayed = clip;
 		playCount++;
 		Debug.Log("PlaySound " + clip.name + " volume " + volume);
 	}
 }
 
-// With no dictionary loaded, NGUI answers each key with the key itself.
+// With no dictionary loaded, NGUI answers each key with the key itself. The language starts as the device's.
 public static class Localization
 {
-	public static string language = "English";
+	public static string language = Application.systemLanguage.ToString();
 	public static string Get(string key) { return key; }
 }
 

@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static readonly HashSet<string> LeaveNull = new HashSet<string>();
 		public static string SaveFolder = Path.Combine(Directory.GetCurrentDirectory(), "saves");
 		public static int frameCount;
+		// The host sets this to print a script's exception and go on, as Unity does; left off (the tests), it is thrown.
+		public static bool LogExceptions;
 		internal static bool buildingAsset, loadingScene;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Component> pendingAwake = new List<Component>();
@@ -26,12 +28,14 @@ namespace UnityEngine
 		static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
 		static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
 		static string pendingLevel;
+		// Answers from outside the scripts (the store's), each with the frame it arrives at.
+		static readonly List<KeyValuePair<int, Action>> later = new List<KeyValuePair<int, Action>>();
 
 		// Starts a fresh run: no objects, the clock at zero, saves in the given folder.
 		public static void Reset(string saveFolder)
 		{
 			foreach (GameObject g in objects) { g.destroyed = true; foreach (Component c in g.components) c.destroyed = true; }
-			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); destroyQueue.Clear(); assets.Clear();
+			objects.Clear(); pendingAwake.Clear(); coroutines.Clear(); destroyQueue.Clear(); assets.Clear(); later.Clear();
 			pendingLevel = null; Application.loadedLevelName = ""; frameCount = 0;
 			Time.time = 0; Time.timeScale = 1; Time.deltaTime = FrameTime;
 			SaveFolder = saveFolder;
@@ -63,6 +67,7 @@ namespace UnityEngine
 			frameCount++;
 			Time.deltaTime = FrameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			foreach (var l in later.Where(l => l.Key <= frameCount).ToList()) { later.Remove(l); l.Value(); }
 			foreach (MonoBehaviour m in Behaviours())
 				if (!m.started && Runs(m)) { m.started = true; Call(m, "Start", null); }
 			foreach (MonoBehaviour m in Behaviours()) if (Runs(m) && m.started) Call(m, "Update", null);
@@ -80,6 +85,9 @@ namespace UnityEngine
 		}
 
 		public static void Log(string text) { Console.WriteLine(text); }
+
+		// Runs an answer from outside the scripts the given number of frames from now.
+		public static void Later(int frames, Action answer) { later.Add(new KeyValuePair<int, Action>(frameCount + frames, answer)); }
 
 		internal static IEnumerable<GameObject> Live() { return objects.Where(g => !g.destroyed && !g.isAsset).ToList(); }
 		static IEnumerable<MonoBehaviour> Behaviours() { return Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList(); }
@@ -150,8 +158,11 @@ namespace UnityEngine
 			object[] args = mi.GetParameters().Length == 0 ? null
 				: new[] { value == null ? DefaultOf(mi.GetParameters()[0].ParameterType) : Convert(value, mi.GetParameters()[0].ParameterType) };
 			try { return mi.Invoke(m, args); }
+			catch (TargetInvocationException e) when (LogExceptions) { LogException(e.InnerException, m, name); return null; }
 			catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
 		}
+
+		static void LogException(Exception e, MonoBehaviour m, string name) { Log(e.GetType().Name + ": " + e.Message + " (in " + m.GetType().Name + "." + name + ")"); }
 
 		static object DefaultOf(Type t) { return t.IsValueType ? Activator.CreateInstance(t) : null; }
 		static object Convert(object v, Type t)
@@ -196,7 +207,10 @@ namespace UnityEngine
 			while (c.stack.Count > 0)
 			{
 				IEnumerator top = c.stack.Peek();
-				if (!top.MoveNext()) { c.stack.Pop(); continue; }
+				bool more;
+				try { more = top.MoveNext(); }
+				catch (Exception e) when (LogExceptions) { LogException(e, c.owner, c.name ?? top.GetType().Name); break; }
+				if (!more) { c.stack.Pop(); continue; }
 				object y = top.Current;
 				if (c.done) return;
 				if (y is IEnumerator) { c.stack.Push((IEnumerator)y); continue; }
@@ -392,6 +406,11 @@ namespace UnityEngine
 	{
 		public static int targetFrameRate;
 		public static string loadedLevelName = "";
+		// The device's language is the machine's own UI language (on Linux set by LANG).
+		public static SystemLanguage systemLanguage
+		{
+			get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; }
+		}
 		public static void LoadLevel(string name) { Debug.Log("LoadLevel " + name); Engine.LoadLevel(name); }
 		public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
 	}
