@@ -45,7 +45,8 @@ public class WinningConditions : MonoBehaviour
 		checkMoves();
 		if (gm.canMove && isTimerGame) timeKeeper = System.Math.Min(timeKeeper + Time.deltaTime, TimeGiven);
 		bool spent = (isMaxMovesGame && gm.moves >= allowedMoves) || (isTimerGame && timeKeeper >= TimeGiven);
-		if (spent) gm.canMove = false;
+		// Bonus moves or time from a fallen gate make the board take moves again.
+		gm.canMove = !spent && !gm.isGameOver;
 		// Out of moves or time, with the board settled and no own unit left to fight on: the stage is lost.
 		if (spent && !gm.busy && !waveDonetit.StageOver && !((CharacterBase[])FindObjectsOfType(typeof(CharacterBase))).Any(c => c.mylayer == 1024 && c.thisCharacater != Chacter.Camp && c.checkisAlive()))
 			((GameObject)Instantiate(Resources.Load("UI/waveDonetit"))).GetComponent<waveDonetit>().init();
