@@ -105,15 +105,19 @@ public static partial class Assets
 			st.EgatePos.Add(new Vector3(10 + 15 * i, 20 + 10 * n + 10 * i, 0));
 			st.EgateObj.Add(gate);
 			if (i < gates - 1) st.AddBushu.Add(3);
+			// A wave lies on the field as it will have scrolled when its gate is the front one, so a gate's x in
+			// EgatePos is the front gate's x in its wave (where boss5 and ENBoss6 take their places).
 			GameObject wave = new GameObject("wave" + i);
 			wave.transform.parent = go.transform;
+			wave.transform.localPosition = new Vector3(-15 * i, 0, 0);
 			for (int e = 0; e < 1 + i + (n - 1) / 5; e++)
 			{
-				GameObject foe = new GameObject("foe" + e);
+				// A foe is its kind's unit prefab, with whatever that carries (END its END script).
+				GameObject foe = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Cha/" + Foes[Math.Min((n - 1) / 3 + i, Foes.Length - 1)]));
+				foe.name = "foe" + e;
 				foe.transform.parent = wave.transform;
 				float y = Lanes.x + (Lanes.y - Lanes.x) * (e % 3) / 2f;
-				foe.transform.localPosition = new Vector3(16 + 2 * e, y, (y - Lanes.x) / (Lanes.y - Lanes.x) * 28.25f + 1.75f);
-				Unit(foe, Foes[Math.Min((n - 1) / 3 + i, Foes.Length - 1)]);
+				foe.transform.position = new Vector3(16 + 2 * e, y, (y - Lanes.x) / (Lanes.y - Lanes.x) * 28.25f + 1.75f);
 			}
 			if (n % 5 == 0 && i == gates - 1) Boss(wave, Bosses[(n / 5 - 1) % Bosses.Length], n);
 			wave.SetActive(i == 0);
@@ -130,7 +134,7 @@ public static partial class Assets
 	{
 		GameObject boss = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("Cha/" + kind));
 		boss.transform.parent = wave.transform;
-		boss.transform.localPosition = new Vector3(24, Lanes.y, 30);
+		boss.transform.position = new Vector3(24, Lanes.y, 30);
 		CharacterBase cb = boss.GetComponent<CharacterBase>();
 		cb.HPValue = 100 * n;
 		cb.AttackValue = 2 * n;
