@@ -30,6 +30,8 @@ public static partial class Assets
 			go.AddComponent<destrucObj>().time = 1f;
 			Under<ParticleSystem>(go, "particles");
 		};
+		// The Wizards' ball (Global.wizardsBallEff): it goes once it lands, 0.4 s on.
+		Engine.Prefabs["Effects/wizardsBallEff"] = go => go.AddComponent<destrucObj>().time = 0.4f;
 	}
 
 
@@ -44,7 +46,9 @@ public static partial class Assets
 		// Own units come in at x -20, left of the gates; the stage prefab lays out the field around the origin
 		// and holds CharatersParent, which scrolls with it.
 		new GameObject("startPostion").transform.position = new Vector3(-20f, 0, 0);
-		Make<EEF>("EEF").Explosion_12 = (GameObject)Resources.Load("Effects/Explosion_12");
+		EEF eef = Make<EEF>("EEF");
+		eef.Explosion_12 = (GameObject)Resources.Load("Effects/Explosion_12");
+		eef.wizardsBallEff = (GameObject)Resources.Load("Effects/wizardsBallEff");
 		Make<shansuoZi>("shansuoZi");
 		GameObject bar = new GameObject("itemsBar");
 		foreach (ItemsEnum item in ItemKinds)
