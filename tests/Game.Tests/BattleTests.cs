@@ -143,9 +143,18 @@ public class BattleTests
 		Assert.Equal(1, Global.LevelUnlock);
 		Assert.False(waveDonetit.StageOver);
 
-		Enter(2);
+		// Moves spent while an own unit fights on: a gate that falls then gives 3 bonus moves the board takes, and once
+		// those are spent too and no own unit is left, the stage is lost.
+		bs = Enter(2);
+		CharacterBase own = Summon(Chacter.Swordsmen);
 		JMFUtils.wc.allowedMoves = 0;
 		Play.Run("wait 0.1");
+		Assert.False(JMFUtils.gm.canMove);
+		bs.EgateObj[0].GetComponent<CharacterBase>().beAttack(1e6f, 0, Chacter.Camp);
+		Until(() => JMFUtils.gm.canMove, 3);
+		JMFUtils.gm.moves = 0;
+		own.beAttack(1e6f, 0, Chacter.ENA);
+		Until(() => Play.Find<waveDonetit>("waveDonetit") != null, 5);
 		Assert.Equal("waveLose", GameObject.Find("waveDonetit/container/title").GetComponent<UILabel>().text);
 		Assert.Equal(2, Global.LevelUnlock);
 	}
@@ -156,6 +165,11 @@ public class BattleTests
 		Enter(3);
 		Play.Run("click ZhanTingUI(Clone) clicked", "wait 1");
 		Assert.True(Time.timeScale < 0.001f);
+		// While paused the board plays no swap.
+		int moves = JMFUtils.gm.moves;
+		for (int x = 0; x < 6; x++)
+			for (int y = 0; y < 7; y++) Play.Run("swap " + x + " " + y + " " + (x + 1) + " " + y, "swap " + y + " " + x + " " + y + " " + (x + 1));
+		Assert.Equal(moves, JMFUtils.gm.moves);
 		Play.Run("click pausedUI(Clone) SoundBtn");
 		Assert.False(Global.SoundEff);
 		Assert.False(ES2.Load<bool>("Global.png?tag=SoundEff" + IndexGreatUUID.jiamistr));

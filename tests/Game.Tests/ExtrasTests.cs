@@ -259,9 +259,6 @@ public class ExtrasTests
 		Play.Run("wait 1");
 		Assert.Equal(x, unit.transform.position.x);
 
-		rocks = Rocks();
-		Boss(Chacter.END, 5);
-		Assert.True(Until(() => Rocks() > rocks, 30));
 
 		CharacterBase b5 = Boss(Chacter.ENboss5, 0);
 		Boss(Chacter.ENboss6, 0);
@@ -271,8 +268,25 @@ public class ExtrasTests
 		float hp = own.Sum(c => c.HPValue);
 		Assert.True(Until(() => own.Sum(c => c.HPValue) < hp, 3));
 
+		// In play: stage 19's first foes are END, which throw their rocks; boss5 comes on stage 25 by the front gate.
+		Global.LevelNow = 19;
+		Play.Run("load gameSense", "wait 1");
+		Assert.NotNull(Play.Find<END>("foe0"));
+		Assert.True(Until(() => Rocks() > 0, 30));
 		foreach (Board b in JMFUtils.gm.board) b.panelFront.setType(JMFUtils.gm.GetComponent<BoardLayout>().panelScripts[3], 0, true);
 		Assert.True(System.Threading.Tasks.Task.Run(() => Object.FindObjectOfType<END>().crat()).Wait(5000));
+
+		Global.LevelNow = 25;
+		Play.Run("load gameSense", "wait 1");
+		for (int i = 0; i < 4; i++)
+		{
+			BattleManager.battleNow.EgateObj[0].GetComponent<CharacterBase>().beAttack(1e7f, 0, Chacter.Camp);
+			Play.Run(i < 3 ? "wait 4.5" : "wait 0.1");
+		}
+		Assert.True(Until(() => Object.FindObjectOfType<boss5>() != null, 4));
+		Play.Run("wait 0.1");
+		// The front gate comes to stand at x 10.
+		Assert.InRange(Object.FindObjectOfType<boss5>().transform.position.x, 10 - 8, 10);
 	}
 
 	// The text of the tutorial dialog on screen.
