@@ -234,10 +234,10 @@ public class GameManager : MonoBehaviour
 	}
 
 	// The player's move: swaps two neighbouring gems. A swap that makes no run is undone and is no move.
-	// A swap takes game time, so while the game is paused (time nearly stopped) none is played.
+	// While the pause dialog is open (pausedUI.ispaused, as the battle items check) none is played.
 	public bool swap(int x1, int y1, int x2, int y2)
 	{
-		if (board == null || !canMove || busy || isGameOver || isGameUIZhanting || Time.timeScale < 0.01f) return false;
+		if (board == null || !canMove || busy || isGameOver || isGameUIZhanting || pausedUI.ispaused) return false;
 		if (!inside(x1, y1) || !inside(x2, y2) || Mathf.Abs(x1 - x2) + Mathf.Abs(y1 - y2) != 1) return false;
 		Board a = board[x1, y1], b = board[x2, y2];
 		if (!a.switchable() || !b.switchable()) return false;
