@@ -64,7 +64,8 @@ public class BattleManager : MonoBehaviour {
 			mm.transform.position=new Vector3(startpos.transform.position.x,1000f,100f);
 			mm.transform.parent=chacterInbattlePare.transform;
 			float aa=Random.Range(BattleManager.ymin,BattleManager.ymax);
-			Vector3 gateZuoShou=new Vector3(mm.transform.localPosition.x,aa,(aa-battleNow.EgateGo[0].x)/(battleNow.EgateGo[0].y-battleNow.EgateGo[0].x)*28.25f+1.75f) ;
+			Vector2 gateGo=battleNow.EgateGo.Count>0?battleNow.EgateGo[0]:new Vector2(41.9f,46.7f);
+			Vector3 gateZuoShou=new Vector3(mm.transform.localPosition.x,aa,(aa-gateGo.x)/(gateGo.y-gateGo.x)*28.25f+1.75f) ;
 			mm.transform.localPosition=gateZuoShou;
 			AudioSourceScript.Audiolib.playOutSounds(chat,0);
 		}else{
@@ -128,7 +129,7 @@ public class BattleManager : MonoBehaviour {
 			aa= Random.Range(battleNow.EgateGo[0].x,battleNow.EgateGo[0].y);
 			gateyouShou=new Vector3(mm.transform.localPosition.x,aa,(aa-battleNow.EgateGo[0].x)/(battleNow.EgateGo[0].y-battleNow.EgateGo[0].x)*28.25f+1.75f) ;
 		}else{
-			gateyouShou=new Vector3(mm.transform.localPosition.x,aa,(aa-battleNow.EgateGo[0].x)/(battleNow.EgateGo[0].y-battleNow.EgateGo[0].x)*28.25f+1.75f) ;
+			gateyouShou=new Vector3(mm.transform.localPosition.x,aa,(aa-41.9f)/(46.7f-41.9f)*28.25f+1.75f) ;
 		}
 		mm.transform.localPosition=gateyouShou;
 		CharacterBase capptop=mm.GetComponent<CharacterBase>();

@@ -49,6 +49,12 @@ public class BattleTests
 		Assert.Equal(new[] { true, false, false }, bs.Waves.Select(w => w.activeSelf));
 		Assert.True(bs.Camp.checkisAlive() && bs.Camp.HPValue == 250 && bs.Camp.mylayer == 1024);
 		Assert.Equal(Chacter.Peasants, BattleManager.AllChacters["Peasants"].GetComponent<CharacterBase>().thisCharacater);
+		// A stage with no lanes: foes and own units come in the default band, at its depth.
+		bs.EgateGo.Clear();
+		CharacterBase[] foes = Units(Chacter.ENA);
+		BattleManager.CreatEnEmy(Chacter.ENA, 0, 0, 100, 0, 0);
+		Assert.InRange(Units(Chacter.ENA).Except(foes).Single().transform.localPosition.z, 1.75f, 30);
+		Assert.InRange(Summon(Chacter.Swordsmen).transform.localPosition.z, 1.75f, 30);
 	}
 
 	[Fact]
