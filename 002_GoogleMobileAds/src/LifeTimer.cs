@@ -228,7 +228,8 @@ public class LifeTimer : MonoBehaviour {
 			tsf=System.DateTime.UtcNow - new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
 			lasttimestampf=System.TimeSpan.FromSeconds(PlayerPrefs.GetInt("Sig"));
 			// Sig more than 120 s ahead of now means the clock went back. Takes one life per 1800
-			// s of gap plus one, not below 0, e.g. 4000 s gives 3. This runs even with full lives.
+			// s of gap plus one, not below 0, e.g. 4000 s gives 3, once: Sig then restarts from
+			// now. This runs even with full lives.
 			if(tsf.TotalSeconds+120<lasttimestampf.TotalSeconds)
 			{
 
@@ -241,6 +242,9 @@ public class LifeTimer : MonoBehaviour {
 				{
 					Global.AddItemsCount(ItemsEnum.Life,0-int.Parse(Global.GetItems10(ItemsEnum.Life)));
 				}
+				int tso=Convert.ToInt32(tsf.TotalSeconds);
+				PlayerPrefs.SetInt("Sig",tso);
+				PlayerPrefs.SetInt("t",(tso*2+11)*7);
 
 			}
 

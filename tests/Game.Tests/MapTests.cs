@@ -142,6 +142,10 @@ public class MapTests
 		SigAgo(-4000);
 		Until(() => Lives != 5);
 		Assert.Equal(2, Lives);
+		// Once: the count restarts from now.
+		Play.Run("wait 3");
+		Assert.Equal(2, Lives);
+		Assert.InRange(PlayerPrefs.GetInt("Sig"), Now - 5, Now + 1);
 	}
 
 	[Fact]
