@@ -34,11 +34,13 @@ public class END : MonoBehaviour
             int x = UnityEngine.Random.Range(JMFUtils.gm.boardWMin, JMFUtils.gm.boardWMax);
             int y = UnityEngine.Random.Range(JMFUtils.gm.boardHMin, JMFUtils.gm.boardHMax);
 
-            // Only a basic tile with an empty front and no suggested piece is taken; otherwise i--
-            // repeats the draw without counting it, up to 1000 draws (no such tile may be left).
+            // Only a basic tile with an empty front, no suggested piece and not drawn already in
+            // this call is taken; otherwise i-- repeats the draw without counting it, up to 1000
+            // draws (no such tile may be left).
             if (JMFUtils.gm.board[x, y].panel.pnd is BasicPanel &&
                 JMFUtils.gm.board[x, y].panelFront.pnd is EmptyPanel &&
-                !JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[x, y].piece.thisPiece))
+                !JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[x, y].piece.thisPiece) &&
+                !creatPanlesPos.Contains(new Vector2(x, y)))
             {
 
                 creatPanlesPos.Add(new Vector2(x, y));

@@ -80,7 +80,7 @@ public class ENBoss6 : MonoBehaviour {
 		for(int i=0,draws=0;i<num&&draws<1000;i++,draws++){
 			int kk=Random.Range(JMFUtils.gm.boardWMin,JMFUtils.gm.boardWMax);
 			int ll=Random.Range(JMFUtils.gm.boardHMin,JMFUtils.gm.boardHMax);
-			if(JMFUtils.gm.board[kk,ll].panel.pnd is BasicPanel&&JMFUtils.gm.board[kk,ll].panelFront.pnd is EmptyPanel&&!JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[kk,ll].piece.thisPiece)){
+			if(JMFUtils.gm.board[kk,ll].panel.pnd is BasicPanel&&JMFUtils.gm.board[kk,ll].panelFront.pnd is EmptyPanel&&!JMFUtils.gm.suggestedPieces.Contains(JMFUtils.gm.board[kk,ll].piece.thisPiece)&&!creatPanlesPos.Contains(new Vector2(kk,ll))){
 				creatPanlesPos.Add(new Vector2(kk,ll));
 				StartCoroutine(doPanle(kk,ll));
 			}else{

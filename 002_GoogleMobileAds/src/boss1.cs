@@ -70,12 +70,12 @@ public class boss1 : MonoBehaviour
 
     public void openmouth()
     {      
-        LeanTween.moveLocalX(mouth, mouthY-0.15f, 0.1f);
+        LeanTween.moveLocalY(mouth, mouthY-0.15f, 0.1f);
     }
 
     public void closeMouth()
     {      
-        LeanTween.moveLocalX(mouth, mouthY, 0.1f);
+        LeanTween.moveLocalY(mouth, mouthY, 0.1f);
     }
 
     IEnumerator ramhaojiao(float aa)

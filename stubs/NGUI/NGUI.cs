@@ -165,5 +165,6 @@ public class BetterList<T>
 	readonly List<T> items = new List<T>();
 	public void Add(T item) { items.Add(item); }
 	public void Clear() { items.Clear(); }
+	public bool Contains(T item) { return items.Contains(item); }
 	public T[] ToArray() { return items.ToArray(); }
 }

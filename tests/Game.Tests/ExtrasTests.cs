@@ -263,8 +263,10 @@ public class ExtrasTests
 		CharacterBase b3 = Boss(Chacter.ENboss3, 5);
 		Boss(Chacter.ENboss4, -8);
 		bool opened = false, blinked = false, roared = false;
-		Assert.True(Until(() => (opened |= b1.mouth.transform.localPosition.x < -0.1f) & (blinked |= !b1.eyes.activeSelf)
+		Assert.True(Until(() => (opened |= b1.mouth.transform.localPosition.y < -0.5f) & (blinked |= !b1.eyes.activeSelf)
 			& (roared |= b3._CharecterStates == CStates.start) & Object.FindObjectOfType<iceBlockBase>() != null, 6));
+		// The mouth opens down and closes back; it does not move sideways.
+		Assert.Equal(-0.3f, b1.mouth.transform.localPosition.x);
 		Play.Run("wait 0.3");
 		float x = unit.transform.position.x;
 		Assert.True(Until(() => Rocks() >= rocks + 3, 3));
@@ -285,8 +287,18 @@ public class ExtrasTests
 		Play.Run("load gameSense", "wait 1");
 		Assert.NotNull(Play.Find<END>("foe0"));
 		Assert.True(Until(() => Rocks() > 0, 30));
-		foreach (Board b in JMFUtils.gm.board) b.panelFront.setType(JMFUtils.gm.GetComponent<BoardLayout>().panelScripts[3], 0, true);
-		Assert.True(System.Threading.Tasks.Task.Run(() => Object.FindObjectOfType<END>().crat()).Wait(5000));
+		// With one free tile left, a throw ends and sends one rock at it, however many it draws.
+		END thrower = Play.Find<END>("foe0");
+		GameObject rock = thrower.panleRock;
+		foreach (END e in Object.FindObjectsOfType(typeof(END))) Object.Destroy(e);
+		thrower = thrower.gameObject.AddComponent<END>();
+		thrower.panleRock = rock;
+		Play.Run("wait 1.5");
+		Board free = JMFUtils.gm.board.Cast<Board>().First(b => b.panel.pnd is BasicPanel && !JMFUtils.gm.suggestedPieces.Contains(b.piece.thisPiece));
+		foreach (Board b in JMFUtils.gm.board) if (b != free) b.panelFront.setType(JMFUtils.gm.GetComponent<BoardLayout>().panelScripts[3], 0, true);
+		Assert.True(System.Threading.Tasks.Task.Run(() => thrower.crat()).Wait(5000));
+		Play.Run("wait 0.7");
+		Assert.Single(Object.FindObjectsOfType(typeof(tk2dSprite)).Cast<tk2dSprite>(), s => s.spriteName == "rock");
 
 		Global.LevelNow = 25;
 		Play.Run("load gameSense", "wait 1");
