@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ItemClass : MonoBehaviour
+public class ItemClass
 {
 
     public float attackValue;
