@@ -4,8 +4,7 @@ using UnityEngine;
 public class UmengManager : MonoBehaviour
 {
     /// <summary>
-    /// Starts true so the first OnApplicationPause call reports a pause; each later call flips
-    /// between pause and resume.
+    /// The pause state the engine last reported.
     /// </summary>
     private bool isPause = true;
     void Awake()
@@ -14,8 +13,9 @@ public class UmengManager : MonoBehaviour
         Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);       
     }
 
-    void OnApplicationPause()  
+    void OnApplicationPause(bool paused)  
     {
+        isPause = paused;
         if (isPause)  
         {
             Umeng.Analytics.onPause();
@@ -24,7 +24,6 @@ public class UmengManager : MonoBehaviour
         {
             Umeng.Analytics.onResume(Umeng.Analytics.AppKey, Umeng.Analytics.ChannelId);
         }  
-        isPause = !isPause;  
     }  
   
     void OnApplicationQuit()  

@@ -80,8 +80,9 @@ public class TitleTests
 		Play.Fresh();
 		Play.Run("key escape");
 		Assert.Equal("endgame|areyousureQuit|OK|NO", EtceteraAndroid.calls.Last());
-		Play.Run("pause", "resume", "quit");
-		Assert.Equal(new[] { "onPause ", "onResume ,", "onKillProcess " }, Umeng.Analytics.calls.Skip(Umeng.Analytics.calls.Count - 3));
+		// The engine's resume at start reports a resume.
+		Play.Run("resume", "pause", "resume", "quit");
+		Assert.Equal(new[] { "onResume ,", "onPause ", "onResume ,", "onKillProcess " }, Umeng.Analytics.calls.Skip(Umeng.Analytics.calls.Count - 4));
 		UMGameAnalyticsTool.Init(new AndroidJavaClass("UMGameAgent"));
 		Assert.Equal("UMGameAgent.setWrapper(Unity, 1.4)", AndroidJavaClass.calls.Last());
 		Assert.Throws<InvalidCastException>(() => UMGameAnalyticsTool.Init("UMGameAgent"));
