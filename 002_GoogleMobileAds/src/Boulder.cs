@@ -49,6 +49,7 @@ public class Boulder : MonoBehaviour
                 }
                 iTween.ShakePosition(BattleManager.battleNow.gameObject, new Vector3(.5f, .5f, 0), 1f);
                 Destroy(gameObject);
+                yield break;
             }
             else
             {
@@ -59,6 +60,7 @@ public class Boulder : MonoBehaviour
                 }
                 Destroy(ttwsd, 3);
                 Destroy(gameObject);
+                yield break;
             }
             
         }

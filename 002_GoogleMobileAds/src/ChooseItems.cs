@@ -43,6 +43,7 @@ public class ChooseItems : MonoBehaviour
 		if (rst.Length > 0) {
 			if(int.Parse(rst[0])==-1){
 				this.gameObject.SetActive(false);
+				return;
 			}
 			this.ATKvalue.text = AttackValues.getData (this.chacter, int.Parse (rst [0])).x.ToString ();
 			this.DEFvalue.text = DefenseValues.getData (this.chacter, int.Parse (rst [1])).x.ToString ();

@@ -133,7 +133,7 @@ public class ChooseSlotContainer : MonoBehaviour {
 			}
 
 			iTween.ScaleTo(delslot.gameObject,Vector3.zero,0.16f);
-			yield return new WaitForSeconds(0.16f);
+			yield return new WaitForSeconds(0.18f);
 					Destroy (delslot.tiao.gameObject);
 					Destroy (delslot.gameObject);
 		}

@@ -237,7 +237,7 @@ public class UpgradeArmyTit : MonoBehaviour {
 
 
 	public IEnumerator gethasCoins(){
-		HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,###");
+		HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,##0");
 		yield return new WaitForSeconds (1);
 		StartCoroutine ("gethasCoins");
 	}

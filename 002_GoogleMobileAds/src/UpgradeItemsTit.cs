@@ -141,8 +141,9 @@ public class UpgradeItemsTit : MonoBehaviour {
 				NGUITools.PlaySound (Global.ADO_LevelUp);
 				closeTit ();
 				
+			} else {
+				closeTit ();
 			}
-			closeTit ();
 
 
 			Umeng.GA.Buy ("UPIT",1,needCoins);
@@ -152,7 +153,7 @@ public class UpgradeItemsTit : MonoBehaviour {
 	}
 
 	public IEnumerator gethasCoins(){
-		HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,###");
+		HasCoins.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,##0");
 		yield return new WaitForSeconds (1);
 		StartCoroutine ("gethasCoins");
 

@@ -13,7 +13,7 @@ public class upgradeGetCoins : MonoBehaviour {
 
 	IEnumerator getcoins(){
 		while (true) {
-			cos.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,###");			
+			cos.text = int.Parse(Global.GetItems10(ItemsEnum.bsc)).ToString ("#,##0");			
 			yield return new WaitForSeconds (0.3f);
 		}
 	}
