@@ -27,7 +27,7 @@ public class END : MonoBehaviour
 
 
         // Random.Range with int arguments excludes the upper bound, so this gives 3 or 4.
-        int aima =  (int)UnityEngine.Random.Range(3, 5);
+        int aima =  UnityEngine.Random.Range(3, 5);
         for (int i = 0, draws = 0; i < aima && draws < 1000; i++, draws++)
         {
 

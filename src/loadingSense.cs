@@ -19,7 +19,7 @@ public class loadingSense : MonoBehaviour {
 			StartCoroutine("unlocldo");
 		}
 		
-		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>() as AudioSource;
+		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>();
 		if (Global.MusicEff && _AudioSource.clip != _AudioSource.GetComponent<AudioSourceScript>().map_music) {
 			_AudioSource.Stop();
 			_AudioSource.volume = 1f;
