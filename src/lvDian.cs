@@ -9,11 +9,11 @@ public class lvDian : MonoBehaviour {
 	public tk2dTextMesh shuzi1;
 	public tk2dTextMesh shuzi2;
 	private tk2dButton tk2dbutton;
-	private GameObject ttttoo;
+	private GameObject chooseArmyTitPrefab;
 	private void Start () {
-		ttttoo=Resources.Load<GameObject>("UI/ChooseArmyTit");
+		chooseArmyTitPrefab=Resources.Load<GameObject>("UI/ChooseArmyTit");
 		tk2dbutton=this.GetComponent<tk2dButton>();
-		tk2dSprite toda=unlock.GetComponent<tk2dSprite>();
+		tk2dSprite unlockSprite=unlock.GetComponent<tk2dSprite>();
 		if(Global.LevelNow==this.thisID&&thisID==Global.LevelUnlock)
 		{
 			now.SetActive(true);
@@ -38,36 +38,36 @@ public class lvDian : MonoBehaviour {
 				locked.SetActive(false);
 				shuzi1.text=thisID.ToString();
 				shuzi2.text=thisID.ToString();
-				tk2dSprite tyhis=unlock.transform.FindChild("Sprite").GetComponent<tk2dSprite>();
-				tyhis.color=new Color32(227,183,00,255);
+				tk2dSprite innerSprite=unlock.transform.FindChild("Sprite").GetComponent<tk2dSprite>();
+				innerSprite.color=new Color32(227,183,00,255);
 				shuzi2.scale=new Vector3(0.26f,0.26f,1f);
 				
 				if(Global.stars["star"+thisID]=="3")
 				{
-					GameObject toor=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor.transform.parent=unlock.transform;
-					toor.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
-					GameObject toor1=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor1.transform.parent=unlock.transform;
-					toor1.transform.localPosition=new Vector3(-0.208f,-0.339f,-0.02f);
-					GameObject toor2=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor2.transform.parent=unlock.transform;
-					toor2.transform.localPosition=new Vector3(-0.039f,-0.402f,-0.02f);
+					GameObject star=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star.transform.parent=unlock.transform;
+					star.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
+					GameObject star1=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star1.transform.parent=unlock.transform;
+					star1.transform.localPosition=new Vector3(-0.208f,-0.339f,-0.02f);
+					GameObject star2=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star2.transform.parent=unlock.transform;
+					star2.transform.localPosition=new Vector3(-0.039f,-0.402f,-0.02f);
 				}
 				if(Global.stars["star"+thisID]=="2")
 				{
-					GameObject toor=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor.transform.parent=unlock.transform;
-					toor.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
-					GameObject toor1=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor1.transform.parent=unlock.transform;
-					toor1.transform.localPosition=new Vector3(-0.208f,-0.339f,-0.02f);
+					GameObject star=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star.transform.parent=unlock.transform;
+					star.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
+					GameObject star1=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star1.transform.parent=unlock.transform;
+					star1.transform.localPosition=new Vector3(-0.208f,-0.339f,-0.02f);
 				}
 				if(Global.stars["star"+thisID]=="1")
 				{
-					GameObject toor=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
-					toor.transform.parent=unlock.transform;
-					toor.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
+					GameObject star=(GameObject)Instantiate(Resources.Load("UI/mapStar"));
+					star.transform.parent=unlock.transform;
+					star.transform.localPosition=new Vector3(-0.358f,-0.256f,-0.02f);
 				}
 			}
 			else if(thisID==Global.LevelUnlock)
@@ -84,8 +84,8 @@ public class lvDian : MonoBehaviour {
 			gohere();
 			shuzi1.scale=new Vector3(0.32f,0.32f,1f);
 			shuzi1.transform.localPosition=new Vector3(0.03645611f,-0.2649765f,-0.2000021f);
-			tk2dSprite hahaaaa=now.GetComponent<tk2dSprite>();
-			hahaaaa.color=new Color32(255,192,91,255);
+			tk2dSprite nowSprite=now.GetComponent<tk2dSprite>();
+			nowSprite.color=new Color32(255,192,91,255);
 
 		}
 		shuzi2.color=Color.yellow;
@@ -118,9 +118,9 @@ public class lvDian : MonoBehaviour {
 				NGUITools.PlaySound(Global.ADO_Click);
 				gohere();
 				Global.LevelNow=this.thisID;
-				GameObject boda=(GameObject)Instantiate(ttttoo);
-				ChooseArmyTit MMMM=boda.GetComponent<ChooseArmyTit>();
-				MMMM.stageID=Global.LevelNow;
+				GameObject boda=(GameObject)Instantiate(chooseArmyTitPrefab);
+				ChooseArmyTit chooseArmyTit=boda.GetComponent<ChooseArmyTit>();
+				chooseArmyTit.stageID=Global.LevelNow;
 			}
 		}
 	}
