@@ -28,8 +28,8 @@ public class Boss6fireGround : MonoBehaviour {
 		if(i<4){
 			i++;
 			RaycastHit[] hits = Physics.RaycastAll (pos,raytas, 15.5f, layerMask);
-			foreach (RaycastHit cc in hits) {
-				targt=(CharacterBase) cc.collider.gameObject.GetComponent("CharacterBase");
+			foreach (RaycastHit hit in hits) {
+				targt=(CharacterBase) hit.collider.gameObject.GetComponent("CharacterBase");
 				targt.beAttack(perattck,0,Chacter.ENboss6);
 			}
 			StartCoroutine(doAttack());

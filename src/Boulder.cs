@@ -28,10 +28,10 @@ public class Boulder : MonoBehaviour
     IEnumerator doAttack()
     {
         RaycastHit[] hits = Physics.RaycastAll(transform.position, raytas, 2, layerMask);
-        foreach (RaycastHit jj in hits)
+        foreach (RaycastHit hit in hits)
         {//扫描前方找到的角色
 
-            targt = (CharacterBase)jj.collider.gameObject.GetComponent("CharacterBase");
+            targt = (CharacterBase)hit.collider.gameObject.GetComponent("CharacterBase");
             if (targt.HPValue <= useattack && useattack > 0)
             {
                 useattack = useattack - (targt.HPValue+targt.defenseValue);
@@ -42,8 +42,8 @@ public class Boulder : MonoBehaviour
             {
                 targt.beAttack(useattack, 0, Chacter.Camp);
                 useattack = 0;
-                GameObject ttwsd = (GameObject)Instantiate(boob, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z - 1), Quaternion.identity);
-                Destroy(ttwsd, 3);
+                GameObject boom = (GameObject)Instantiate(boob, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z - 1), Quaternion.identity);
+                Destroy(boom, 3);
                 if(Global.SoundEff){
                     NGUITools.PlaySound(AudioSourceScript.Audiolib.boulderBoomSd);
                 }
@@ -53,12 +53,12 @@ public class Boulder : MonoBehaviour
             }
             else
             {
-                GameObject ttwsd = (GameObject)Instantiate(boob, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z - 1), Quaternion.identity);
+                GameObject boom = (GameObject)Instantiate(boob, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z - 1), Quaternion.identity);
                 if (Global.SoundEff)
                 {
                     NGUITools.PlaySound(AudioSourceScript.Audiolib.boulderBoomSd);
                 }
-                Destroy(ttwsd, 3);
+                Destroy(boom, 3);
                 Destroy(gameObject);
                 yield break;
             }
