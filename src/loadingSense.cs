@@ -43,7 +43,7 @@ public class loadingSense : MonoBehaviour {
 	
 	
 	Chacter CheckUnlockArmy() {
-		Chacter isStrig = Chacter.None;
+		Chacter unlockArmy = Chacter.None;
 		
 		if(Global.LevelUnlock == 2){
 			Chacter st1 = Chacter.Archers;
@@ -51,7 +51,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 6){
@@ -60,7 +60,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 10){
@@ -69,7 +69,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 13){
@@ -78,7 +78,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 20){
@@ -87,7 +87,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 26){
@@ -96,7 +96,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 31){
@@ -105,7 +105,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 36){
@@ -114,7 +114,7 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}else if(Global.LevelUnlock == 41){
@@ -123,47 +123,47 @@ public class loadingSense : MonoBehaviour {
 			string[] sArr1 = slotStr1.Split(new char[]{','});
 			if(sArr1.Length>0){
 				if(int.Parse(sArr1[0])==-1){
-					isStrig = st1;
+					unlockArmy = st1;
 				}
 			}
 		}
-		return isStrig;
+		return unlockArmy;
 	}
 	
 	ItemsEnum CheckUnlockItem() {
-		ItemsEnum isItem = ItemsEnum.ItemsNone;
+		ItemsEnum unlockItem = ItemsEnum.ItemsNone;
 		
 		ItemsEnum i1 = ItemsEnum.ItemsGodsFinger;
 		ItemClass iData = ItemsValues.getData(i1,0);
 		if(Global.LevelUnlock == iData.unlockwv && Global.getItemsNowLv(i1)==-1){
-			isItem = i1;
+			unlockItem = i1;
 		}
 		
 		
 		i1 = ItemsEnum.ItemsBugle;
 		iData = ItemsValues.getData(i1,0);
 		if(Global.LevelUnlock == iData.unlockwv && Global.getItemsNowLv(i1)==-1){
-			isItem = i1;
+			unlockItem = i1;
 		}
 		
 		i1 = ItemsEnum.ItemsHeartOfAngel;
 		iData = ItemsValues.getData(i1,0);
 		if(Global.LevelUnlock == iData.unlockwv && Global.getItemsNowLv(i1)==-1){
-			isItem = i1;
+			unlockItem = i1;
 		}
 		
 		i1 = ItemsEnum.ItemsSpartansouls;
 		iData = ItemsValues.getData(i1,0);
 		if(Global.LevelUnlock == iData.unlockwv && Global.getItemsNowLv(i1)==-1){
-			isItem = i1;
+			unlockItem = i1;
 		}
 		
 		i1 = ItemsEnum.ItemsBoulder;
 		iData = ItemsValues.getData(i1,0);
 		if(Global.LevelUnlock == iData.unlockwv && Global.getItemsNowLv(i1)==-1){
-			isItem = i1;
+			unlockItem = i1;
 		}
 		
-		return isItem;
+		return unlockItem;
 	}
 }
