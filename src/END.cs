@@ -69,22 +69,22 @@ public class END : MonoBehaviour
 
         // Maps the boss position from the battle camera into puzzle-camera space so the rock
         // starts beside it on the board view.
-        Vector3 newx = BattleManager.battleCam.WorldToScreenPoint(transform.position);
-        newx = Global.PazzleCam.ScreenToWorldPoint(newx);
+        Vector3 bossPos = BattleManager.battleCam.WorldToScreenPoint(transform.position);
+        bossPos = Global.PazzleCam.ScreenToWorldPoint(bossPos);
 
         // Lifetime equals the 0.7 s rise plus the 0.5 s drop, so the rock vanishes as the tile is
         // covered.
         GameObject.Destroy(tep, 1.2f);
         tep.transform.position = new Vector3(
-                                            newx.x- UnityEngine.Random.Range(1f, 2f),
-                                            newx.y + 1.5f,
+                                            bossPos.x- UnityEngine.Random.Range(1f, 2f),
+                                            bossPos.y + 1.5f,
                                             -12f);
 
         tep.transform.localScale = new Vector3(0.2f, 0.2f, 1);
 
         LeanTween.rotateAround(tep, Vector3.forward, UnityEngine.Random.Range(1000, 3000), 2);
 
-        LeanTween.moveY(tep, newx.y + 6f, 0.6f).setEase(LeanTweenType.easeOutBack);
+        LeanTween.moveY(tep, bossPos.y + 6f, 0.6f).setEase(LeanTweenType.easeOutBack);
 
         yield return new WaitForSeconds(0.7f);
 
@@ -101,11 +101,11 @@ public class END : MonoBehaviour
     }
 
 
-    IEnumerator ramhaojiao(float aa)
+    IEnumerator ramhaojiao(float extraDelay)
     {
-        // Waits 3 or 4 s plus aa, then acts with 7-in-10 odds and only while the board accepts
+        // Waits 3 or 4 s plus extraDelay, then acts with 7-in-10 odds and only while the board accepts
         // moves.
-        yield return new WaitForSeconds(UnityEngine.Random.Range(3,5)+aa);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(3,5)+extraDelay);
         if (!chacterBase.isdeath && UnityEngine.Random.Range(0, 10) <= 6&& JMFUtils.gm.canMove)
         {
 
