@@ -140,7 +140,6 @@ public class ChooseArmyTit : MonoBehaviour
 
 	public bool canAdd (bool isstart = false)
 	{
-		bool t=this.slotContainer.canAdd (isstart);
-		return t;
+		return this.slotContainer.canAdd (isstart);
 	}
 }
