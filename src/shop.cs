@@ -27,13 +27,13 @@ public class shop : MonoBehaviour {
 	void Start () {
 		AndroidPurchases.BuyitemObj=this;
 		Array=(UICamera[])FindObjectsOfType(typeof(UICamera));
-		foreach(UICamera MMMM  in Array)
+		foreach(UICamera cam  in Array)
 		{
-			if(MMMM.GetComponent<Camera>().depth>max)
+			if(cam.GetComponent<Camera>().depth>max)
 			{
-				max=MMMM.GetComponent<Camera>().depth;
+				max=cam.GetComponent<Camera>().depth;
 			}
-			MMMM.enabled=false;
+			cam.enabled=false;
 		}
 		uic.enabled=true;
 		uca=uic.GetComponent<Camera>();
@@ -297,15 +297,15 @@ public class shop : MonoBehaviour {
 		this.container.gameObject.SetActive(false);
 		this.uic.GetComponent<Camera>().depth=-1f;
 		float max=-1f;
-		UICamera AAA=null;
-		foreach(UICamera MMMM  in Array)
+		UICamera topcam=null;
+		foreach(UICamera cam  in Array)
 		{
-			if(MMMM!=null)
+			if(cam!=null)
 			{
-				if((MMMM.gameObject.GetInstanceID()!=this.gameObject.GetInstanceID())&&(max<MMMM.GetComponent<Camera>().depth))
+				if((cam.gameObject.GetInstanceID()!=this.gameObject.GetInstanceID())&&(max<cam.GetComponent<Camera>().depth))
 				{
-					max=MMMM.GetComponent<Camera>().depth;
-					AAA=MMMM;
+					max=cam.GetComponent<Camera>().depth;
+					topcam=cam;
 				}
 			}
 		}
@@ -313,8 +313,8 @@ public class shop : MonoBehaviour {
 		{
 			JMFUtils.gm.isGameUIZhanting=false;
 		}
-		if(AAA!=null)
-			AAA.enabled=true;
+		if(topcam!=null)
+			topcam.enabled=true;
 		Global.isUI=false;
 		
 		if(Application.loadedLevelName=="map")
