@@ -35,21 +35,21 @@ public class BattleScript : MonoBehaviour {
 		{
 			// Each gate is read as x = local x, y = hit points, z = local height, and a z of 0
 			// falls back to 14.6. For example, (8, 300, 0) spawns at (8, 14.6, 39.4) with 300 HP.
-			GameObject AeObj2 = (GameObject)Instantiate(EgateObj[i]);
-			AeObj2.transform.parent = battle.transform;
+			GameObject gate = (GameObject)Instantiate(EgateObj[i]);
+			gate.transform.parent = battle.transform;
 			float posz = EgatePos[i].z;
 			if(posz == 0)
 			{
 				posz = 14.6f;
 				
 			}
-			AeObj2.transform.localPosition = new Vector3(EgatePos[i].x , posz,39.4f);
-			CharacterBase tmpEnemy = AeObj2.GetComponent<CharacterBase>();
+			gate.transform.localPosition = new Vector3(EgatePos[i].x , posz,39.4f);
+			CharacterBase tmpEnemy = gate.GetComponent<CharacterBase>();
 			tmpEnemy.HPValue = EgatePos[i].y;
 			
 			// Stores the spawned instance in place of the prefab, so later RemoveAt and SetActive
 			// calls act on live objects.
-			EgateObj[i] = AeObj2;
+			EgateObj[i] = gate;
 			// Only the first gate starts active; movetonext reveals each later one in turn.
 			if(i!= 0)
 			{
