@@ -78,9 +78,9 @@ public class boss1 : MonoBehaviour
         LeanTween.moveLocalY(mouth, mouthY, 0.1f);
     }
 
-    IEnumerator ramhaojiao(float aa)
+    IEnumerator ramhaojiao(float delay)
     {
-        yield return new WaitForSeconds((UnityEngine.Random.Range(3, 6))+aa);
+        yield return new WaitForSeconds((UnityEngine.Random.Range(3, 6))+delay);
         // Waits 3 to 5 s, then acts with 4-in-10 odds and only from Idle or Walking.
         if (!chacterBase.isdeath && UnityEngine.Random.Range(0, 10) <= 3)
         {
