@@ -78,10 +78,10 @@ public class CharaterBrige : MonoBehaviour
             if (iscri == 1)
             {
                 NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss1Sd[2]);
-                RaycastHit[] hitframe = Physics.RaycastAll(transform.position, chacterBase.raytas, chacterBase.AttackDistance, chacterBase.FindLayer);
-                foreach (RaycastHit Startline in hitframe)
+                RaycastHit[] hits = Physics.RaycastAll(transform.position, chacterBase.raytas, chacterBase.AttackDistance, chacterBase.FindLayer);
+                foreach (RaycastHit hit in hits)
                 {
-                    CharacterBase cb = Startline.collider.gameObject.GetComponent<CharacterBase>();
+                    CharacterBase cb = hit.collider.gameObject.GetComponent<CharacterBase>();
                     if (cb != null)
                     {
                         cb.beAttack(10, 0, Chacter.ENboss1);
@@ -89,9 +89,9 @@ public class CharaterBrige : MonoBehaviour
                     }
                 }
 				iTween.ShakePosition(BattleManager.battleNow.gameObject, new Vector3(0.8f, 0.8f, 0f), 1.5f);
-                GameObject asdope = (GameObject)Instantiate(chacterBase.ArchersJian, this.transform.position, Quaternion.Euler(67.54697f, -0.00001525879f, 0f));
-                asdope.SetActive(true);
-                Destroy(asdope, 5f);
+                GameObject arrow = (GameObject)Instantiate(chacterBase.ArchersJian, this.transform.position, Quaternion.Euler(67.54697f, -0.00001525879f, 0f));
+                arrow.SetActive(true);
+                Destroy(arrow, 5f);
                 StartCoroutine(GetComponent<boss1>().seyes());
             }
             else
