@@ -28,7 +28,7 @@ public class CharaterBrige : MonoBehaviour
     {
         if (e.ToString() == "aniAttack")
         {
-            this.aniAttack((int)e.Int);
+            this.aniAttack(e.Int);
         }
         else if (e.ToString() == "aniAttackend")
         {
@@ -36,7 +36,7 @@ public class CharaterBrige : MonoBehaviour
         }
         else if (e.ToString() == "playSd")
         {
-            this.playSd((int)e.Int);
+            this.playSd(e.Int);
         }
     }
 
@@ -161,7 +161,7 @@ public class CharaterBrige : MonoBehaviour
         if (flag == 0)
         {
             #region P级
-            if ((int)chacterBase.thisCharacater == (int)Chacter.Peasants)
+            if (chacterBase.thisCharacater == Chacter.Peasants)
             {
                 NGUITools.PlaySound(AudioSourceScript.Audiolib.PeasantsbeHitSd[2]);
             }
