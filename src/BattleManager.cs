@@ -63,9 +63,9 @@ public class BattleManager : MonoBehaviour {
 			GameObject mm=(GameObject) GameObject.Instantiate (AllChacters[chat.ToString()], new Vector3(-50f,50f,0f), Quaternion.identity); 
 			mm.transform.position=new Vector3(startpos.transform.position.x,1000f,100f);
 			mm.transform.parent=chacterInbattlePare.transform;
-			float aa=Random.Range(BattleManager.ymin,BattleManager.ymax);
+			float y=Random.Range(BattleManager.ymin,BattleManager.ymax);
 			Vector2 gateGo=battleNow.EgateGo.Count>0?battleNow.EgateGo[0]:new Vector2(41.9f,46.7f);
-			Vector3 gateZuoShou=new Vector3(mm.transform.localPosition.x,aa,(aa-gateGo.x)/(gateGo.y-gateGo.x)*28.25f+1.75f) ;
+			Vector3 gateZuoShou=new Vector3(mm.transform.localPosition.x,y,(y-gateGo.x)/(gateGo.y-gateGo.x)*28.25f+1.75f) ;
 			mm.transform.localPosition=gateZuoShou;
 			AudioSourceScript.Audiolib.playOutSounds(chat,0);
 		}else{
@@ -123,27 +123,27 @@ public class BattleManager : MonoBehaviour {
 		GameObject mm=(GameObject) GameObject.Instantiate (AllChacters[chat.ToString()], new Vector3(-50f,50f,0f), Quaternion.identity); 
 		mm.transform.position=new Vector3(22.5f,1000f,100f);
 		mm.transform.parent=chacterInbattlePare.transform;
-		float aa=Random.Range(41.9f,46.7f);
+		float y=Random.Range(41.9f,46.7f);
 		Vector3 gateyouShou;
 		if(battleNow.EgateGo.Count>0){
-			aa= Random.Range(battleNow.EgateGo[0].x,battleNow.EgateGo[0].y);
-			gateyouShou=new Vector3(mm.transform.localPosition.x,aa,(aa-battleNow.EgateGo[0].x)/(battleNow.EgateGo[0].y-battleNow.EgateGo[0].x)*28.25f+1.75f) ;
+			y= Random.Range(battleNow.EgateGo[0].x,battleNow.EgateGo[0].y);
+			gateyouShou=new Vector3(mm.transform.localPosition.x,y,(y-battleNow.EgateGo[0].x)/(battleNow.EgateGo[0].y-battleNow.EgateGo[0].x)*28.25f+1.75f) ;
 		}else{
-			gateyouShou=new Vector3(mm.transform.localPosition.x,aa,(aa-41.9f)/(46.7f-41.9f)*28.25f+1.75f) ;
+			gateyouShou=new Vector3(mm.transform.localPosition.x,y,(y-41.9f)/(46.7f-41.9f)*28.25f+1.75f) ;
 		}
 		mm.transform.localPosition=gateyouShou;
-		CharacterBase capptop=mm.GetComponent<CharacterBase>();
-		capptop.AttackValue=AttackValue;
-		capptop.defenseValue=defenseValue;
-		capptop.HPValue=HPValue;
-		capptop.speed=speed;
-		capptop.critical=critical;
+		CharacterBase cb=mm.GetComponent<CharacterBase>();
+		cb.AttackValue=AttackValue;
+		cb.defenseValue=defenseValue;
+		cb.HPValue=HPValue;
+		cb.speed=speed;
+		cb.critical=critical;
 		if(battleNow.EgateAfter.Count>0){
 			float ymax=(battleNow.EgateAfter[0].y+battleNow.EgateAfter[0].x)/2;
-			if(aa>ymax){
-				capptop.afterY=Random.Range(ymax,battleNow.EgateAfter[0].y);
+			if(y>ymax){
+				cb.afterY=Random.Range(ymax,battleNow.EgateAfter[0].y);
 			}else{
-				capptop.afterY=Random.Range(battleNow.EgateAfter[0].x,ymax);
+				cb.afterY=Random.Range(battleNow.EgateAfter[0].x,ymax);
 			}
 		}
 	}
