@@ -69,22 +69,22 @@ public class ChooseItems : MonoBehaviour
 
 	public void setGary ()
 	{
-		foreach (UISprite gogokk in this.allchild) {
-			gogokk.color = new Color (0.4f, 0.01f, 0.4f, 1f);
+		foreach (UISprite sprite in this.allchild) {
+			sprite.color = new Color (0.4f, 0.01f, 0.4f, 1f);
 		}
-		foreach (UILabel gglb in this.allLabel) {
-			gglb.color = Color.gray;
+		foreach (UILabel label in this.allLabel) {
+			label.color = Color.gray;
 		}
 
 	}
 
 	public void setNormal ()
 	{
-		foreach (UISprite gogokk in this.allchild) {
-			gogokk.color = Color.white;
+		foreach (UISprite sprite in this.allchild) {
+			sprite.color = Color.white;
 		}
-		foreach (UILabel gglb in this.allLabel) {
-			gglb.color = new Color32(255,255,0,255);
+		foreach (UILabel label in this.allLabel) {
+			label.color = new Color32(255,255,0,255);
 		}
 		
 	}
