@@ -38,8 +38,7 @@ public class ChooseItems : MonoBehaviour
 		}
 		this.ico.spriteName = chacter.ToString () + "Ico";
 		this.mico.spriteName = "Gem_" + chacter.ToString ();
-		string rsr = Global.CharactersSlot [this.chacter.ToString ()].ToString ();
-		string[] rst = rsr.Split (',');
+		string[] rst = Global.CharactersSlot [this.chacter.ToString ()].ToString ().Split (',');
 		if (rst.Length > 0) {
 			if(int.Parse(rst[0])==-1){
 				this.gameObject.SetActive(false);
