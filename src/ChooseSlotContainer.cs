@@ -139,17 +139,17 @@ public class ChooseSlotContainer : MonoBehaviour {
 		}
 		if (allgailv < 100 - cantfill) {
 						tipsLabel.text=Localization.Get("needmoreUnit");
-			tipsLabel.color=new Color32((byte)(238),(byte)(00),(byte)(00),(byte)(255));
-			gailvs.color=new Color32((byte)(238),(byte)(00),(byte)(00),(byte)(255));
-			fightBtn.disabledColor=				new Color32((byte)(102),(byte)(102),(byte)(102), (byte)(255));
+			tipsLabel.color=new Color32(238,0,0,255);
+			gailvs.color=new Color32(238,0,0,255);
+			fightBtn.disabledColor=				new Color32(102,102,102, 255);
 						fightBtn.isEnabled=false;
 			fightBtnlabel.text=Localization.Get("notReady");
 			fightBtnlabel.effectColor=Color.white;
 				} else {
 			tipsLabel.text=Localization.Get("UnitReady");
 
-			tipsLabel.color=new Color32((byte)(29),(byte)(142),(byte)(00),(byte)(255));
-			gailvs.color=new Color32((byte)(29),(byte)(142),(byte)(00),(byte)(255));
+			tipsLabel.color=new Color32(29,142,0,255);
+			gailvs.color=new Color32(29,142,0,255);
 			fightBtn.isEnabled=true;
 			fightBtnlabel.text=Localization.Get("next");;
 			fightBtnlabel.effectColor=Color.yellow;
