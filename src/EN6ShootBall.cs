@@ -18,7 +18,7 @@ public class EN6ShootBall : MonoBehaviour
     private float z;
     float hit;
 
-    BetterList<Vector3> aapath=new BetterList<Vector3>();
+    BetterList<Vector3> path=new BetterList<Vector3>();
 
     void Start()
     {
@@ -29,10 +29,10 @@ public class EN6ShootBall : MonoBehaviour
     public void init(CharacterBase tat,float hitblood,bool isright,GameObject oriobj)
     {
         target = tat;
-        aapath.Clear();
+        path.Clear();
         hit = hitblood;
         ori = oriobj;
-        aapath.Add(transform.position);
+        path.Add(transform.position);
         // The arc midpoint shifts 1 to 3 units left when isright, right otherwise, and 2 to 5
         // units up.
         if (isright)
@@ -54,11 +54,11 @@ public class EN6ShootBall : MonoBehaviour
             z = UnityEngine.Random.Range(-3f, -1f);
         }
 
-        aapath.Add(new Vector3(transform.position.x + x, transform.position.y + UnityEngine.Random.Range(2f, 5f), transform.position.z + z));
-        aapath.Add(new Vector3(tat.transform.position.x, tat.transform.position.y, tat.transform.position.z));
+        path.Add(new Vector3(transform.position.x + x, transform.position.y + UnityEngine.Random.Range(2f, 5f), transform.position.z + z));
+        path.Add(new Vector3(tat.transform.position.x, tat.transform.position.y, tat.transform.position.z));
 
         // Flight lasts 0.25 to 1 s; stepdone is named as the completion callback on this object.
-        iTween.MoveTo(gameObject, iTween.Hash("path", aapath.ToArray(), "time", UnityEngine.Random.Range(0.25f, 1), "orienttopath", true, "looktime", 0.1f, "easetype", iTween.EaseType.easeInOutCubic, "onComplete", "stepdone", "onCompleteTarget", gameObject));
+        iTween.MoveTo(gameObject, iTween.Hash("path", path.ToArray(), "time", UnityEngine.Random.Range(0.25f, 1), "orienttopath", true, "looktime", 0.1f, "easetype", iTween.EaseType.easeInOutCubic, "onComplete", "stepdone", "onCompleteTarget", gameObject));
 
         NGUITools.PlaySound(shoot);
 
@@ -71,8 +71,8 @@ public class EN6ShootBall : MonoBehaviour
     {
         if (target != null)
         {
-            Vector3 ops = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z -0.1f);
-            GameObject tep = (GameObject)Instantiate(iceblock, ops, Quaternion.identity);
+            Vector3 pos = new Vector3(target.transform.position.x, target.transform.position.y, target.transform.position.z -0.1f);
+            GameObject tep = (GameObject)Instantiate(iceblock, pos, Quaternion.identity);
             tep.transform.parent = BattleManager.chacterInbattlePare.transform;
 
 
