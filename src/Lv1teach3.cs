@@ -42,8 +42,7 @@ public class Lv1teach3 : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 Vector3 mousePos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, -100.0f);
-                Vector3 ray = Global.gamecam.ScreenToWorldPoint(mousePos);
-                if (Physics.Raycast(ray, Vector3.forward, out hitinfo))
+                if (Physics.Raycast(Global.gamecam.ScreenToWorldPoint(mousePos), Vector3.forward, out hitinfo))
                 {
                     if (hitinfo.collider.name == "okbtn")
                     {
