@@ -18,8 +18,8 @@ public class boss5:MonoBehaviour {
 				NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss5Sd[0]);
 				yield return new WaitForSeconds(0.25f);
 				chacterBase.ArchersJian.SetActive(true);
-				Vector3 ttt=new Vector3(transform.position.x,transform.position.y+10,transform.position.z-1);
-				GameObject tepbf=(GameObject)Instantiate (chacterBase.ArchersJian,ttt,Quaternion.identity);
+				Vector3 pos=new Vector3(transform.position.x,transform.position.y+10,transform.position.z-1);
+				GameObject tepbf=(GameObject)Instantiate (chacterBase.ArchersJian,pos,Quaternion.identity);
 				tepbf.transform.localScale=new Vector3(2f,2f,2f);
 				tk2dSpriteAnimator anim=tepbf.GetComponent<tk2dSpriteAnimator>();
 				anim.Play("run");
@@ -50,8 +50,8 @@ public class boss5:MonoBehaviour {
 			}
 		}
 		transform.position=new Vector3(posx,transform.position.y,transform.position.z);
-		Vector3 ttt=new Vector3(transform.position.x-1,transform.position.y+6,transform.position.z-1);
-		GameObject tepbf=(GameObject)Instantiate (chacterBase.ArchersJian,ttt,Quaternion.identity);
+		Vector3 pos=new Vector3(transform.position.x-1,transform.position.y+6,transform.position.z-1);
+		GameObject tepbf=(GameObject)Instantiate (chacterBase.ArchersJian,pos,Quaternion.identity);
 		tk2dSpriteAnimator anim=tepbf.GetComponent<tk2dSpriteAnimator>();
 		anim.Play("runback");
 		NGUITools.PlaySound(AudioSourceScript.Audiolib.ENKInOutSd[0]);
@@ -60,8 +60,8 @@ public class boss5:MonoBehaviour {
 			chacterBase._CharecterStates=CStates.start;
 			NGUITools.PlaySound(AudioSourceScript.Audiolib.ENboss5Sd[0]);
 			yield return new WaitForSeconds(0.25f);
-			ttt=new Vector3(transform.position.x,transform.position.y+10,transform.position.z-1);
-			GameObject tepbf1=(GameObject)Instantiate (chacterBase.ArchersJian,ttt,Quaternion.identity);
+			pos=new Vector3(transform.position.x,transform.position.y+10,transform.position.z-1);
+			GameObject tepbf1=(GameObject)Instantiate (chacterBase.ArchersJian,pos,Quaternion.identity);
 			tepbf1.transform.localScale=new Vector3(2f,2f,2f);
 			tk2dSpriteAnimator anim1=tepbf1.GetComponent<tk2dSpriteAnimator>();
 			anim1.Play("run");
@@ -70,8 +70,8 @@ public class boss5:MonoBehaviour {
 			yield return new WaitForSeconds(3);
 			if(!waveDonetit.StageOver){
 				transform.localPosition=new Vector3(BattleManager.battleNow.EgatePos[0].x-4,43,transform.localPosition.z);
-				ttt=new Vector3(transform.position.x-1,transform.position.y+6,transform.position.z-1);
-				GameObject tepbf2=(GameObject)Instantiate (chacterBase.ArchersJian,ttt,Quaternion.identity);
+				pos=new Vector3(transform.position.x-1,transform.position.y+6,transform.position.z-1);
+				GameObject tepbf2=(GameObject)Instantiate (chacterBase.ArchersJian,pos,Quaternion.identity);
 				tk2dSpriteAnimator anim2=tepbf2.GetComponent<tk2dSpriteAnimator>();
 				anim2.Play("runback");
 				NGUITools.PlaySound(AudioSourceScript.Audiolib.ENKInOutSd[0]);
