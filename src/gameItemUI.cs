@@ -23,8 +23,8 @@ public class gameItemUI : MonoBehaviour
         GameObject jingying3 = GameObject.Instantiate(tit.gameObject) as GameObject;
         jingying3.transform.parent = tit.transform;
         jingying3.transform.localPosition = new Vector3(0.06769061f, -0.0700016f, 0.1000004f);
-        tk2dTextMesh tttc=jingying3.GetComponent<tk2dTextMesh>();
-        tttc.color=(Color)new Color32(152, 176, 0, 255);
+        tk2dTextMesh copyText=jingying3.GetComponent<tk2dTextMesh>();
+        copyText.color=(Color)new Color32(152, 176, 0, 255);
 
     }
 
