@@ -24,7 +24,7 @@ public class gameItemUI : MonoBehaviour
         jingying3.transform.parent = tit.transform;
         jingying3.transform.localPosition = new Vector3(0.06769061f, -0.0700016f, 0.1000004f);
         tk2dTextMesh copyText=jingying3.GetComponent<tk2dTextMesh>();
-        copyText.color=(Color)new Color32(152, 176, 0, 255);
+        copyText.color=new Color32(152, 176, 0, 255);
 
     }
 
