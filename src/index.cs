@@ -23,7 +23,7 @@ public class index : MonoBehaviour {
 		Global.PazzleCam = indexcam;
 		float aspect = (float)Screen.width / (float)Screen.height;
 
-		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>() as AudioSource;
+		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>();
 		if (Global.MusicEff && _AudioSource.clip != _AudioSource.GetComponent<AudioSourceScript>().map_music) {
 			iTween.AudioTo(_AudioSource.gameObject, 0.5f,1f,0.5f);	
 			_AudioSource.clip = _AudioSource.GetComponent<AudioSourceScript>().map_music;

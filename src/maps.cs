@@ -16,7 +16,7 @@ public class maps : MonoBehaviour {
 	void Start () {
 		if(Global.LevelUnlock<=2)
 			Global.PazzleCam = GetComponent<Camera>();
-		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>() as AudioSource;
+		_AudioSource = GameObject.Find("AudioSource").GetComponent<AudioSource>();
 		if (Global.MusicEff && _AudioSource.clip != _AudioSource.GetComponent<AudioSourceScript>().map_music) {
 			iTween.AudioTo(_AudioSource.gameObject, 0.5f,1f,0.5f);	
 			_AudioSource.clip = _AudioSource.GetComponent<AudioSourceScript>().map_music;
