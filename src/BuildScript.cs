@@ -11,7 +11,6 @@ public class BuildScript : MonoBehaviour {
 	{
 		// The path comes from Global.LevelNow, so level 3 loads Levels/Lv3. That prefab must exist
 		// under Resources.
-		Object obj =Resources.Load("Levels/Lv"+Global.LevelNow);
-		GameObject objlvplay2 = (GameObject)Instantiate(obj);
+		GameObject objlvplay2 = (GameObject)Instantiate(Resources.Load("Levels/Lv"+Global.LevelNow));
 	}
 }
