@@ -116,7 +116,7 @@ public class ArmyItems : MonoBehaviour
 			this.ATKTxt.text = Localization.Get ("HealTxt") + ":";
 			this.ATKIco.spriteName = "HPIcoAdd";
 		}
-		this.OddsTiao.width = (int)(float)((this.vec.x / 40f) * this.originOddsWidth);
+		this.OddsTiao.width = (int)((this.vec.x / 40f) * this.originOddsWidth);
 	}
 
 	public void doUpgradeATK ()
