@@ -55,7 +55,7 @@ public class boss2 : MonoBehaviour
 
 
         // Int Random.Range excludes the upper bound, so this gives 3 to 6 rocks.
-        int aima =  (int)UnityEngine.Random.Range(3, 7);
+        int aima =  UnityEngine.Random.Range(3, 7);
         for (int i = 0, draws = 0; i < aima && draws < 1000; i++, draws++)
         {
 
