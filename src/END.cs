@@ -101,11 +101,11 @@ public class END : MonoBehaviour
     }
 
 
-    IEnumerator ramhaojiao(float extraDelay)
+    IEnumerator ramhaojiao(float delay)
     {
-        // Waits 3 or 4 s plus extraDelay, then acts with 7-in-10 odds and only while the board accepts
+        // Waits 3 or 4 s plus delay, then acts with 7-in-10 odds and only while the board accepts
         // moves.
-        yield return new WaitForSeconds(UnityEngine.Random.Range(3,5)+extraDelay);
+        yield return new WaitForSeconds(UnityEngine.Random.Range(3,5)+delay);
         if (!chacterBase.isdeath && UnityEngine.Random.Range(0, 10) <= 6&& JMFUtils.gm.canMove)
         {
 

@@ -91,8 +91,8 @@ public class boss2 : MonoBehaviour
 
         GameObject tep = (GameObject)GameObject.Instantiate(panleRock);
 
-        Vector3 newx = BattleManager.battleCam.WorldToScreenPoint(transform.position);
-        newx = Global.PazzleCam.ScreenToWorldPoint(newx);
+        Vector3 bossPos = BattleManager.battleCam.WorldToScreenPoint(transform.position);
+        bossPos = Global.PazzleCam.ScreenToWorldPoint(bossPos);
 
         // Lifetime equals the 0.7 s rise plus the 0.5 s drop, so the rock vanishes as the tile is
         // covered.
@@ -100,15 +100,15 @@ public class boss2 : MonoBehaviour
         // Starts 2 to 4 units left of and 2.5 above the boss's mapped position, at the same z as
         // its landing point.
         tep.transform.position = new Vector3(
-                                            newx.x- UnityEngine.Random.Range(2f, 4f),
-                                            newx.y + 2.5f,
+                                            bossPos.x- UnityEngine.Random.Range(2f, 4f),
+                                            bossPos.y + 2.5f,
                                             -12);
 
         tep.transform.localScale = new Vector3(0.2f, 0.2f, 1);
 
         LeanTween.rotateAround(tep, Vector3.forward, UnityEngine.Random.Range(1000, 3000), 2);
 
-        LeanTween.moveY(tep, newx.y + 10f, 0.6f).setEase(LeanTweenType.easeOutBack);
+        LeanTween.moveY(tep, bossPos.y + 10f, 0.6f).setEase(LeanTweenType.easeOutBack);
 
         yield return new WaitForSeconds(0.7f);
 
@@ -126,9 +126,9 @@ public class boss2 : MonoBehaviour
     }
 
 
-    IEnumerator ramhaojiao(float aa)
+    IEnumerator ramhaojiao(float delay)
     {
-        yield return new WaitForSeconds((UnityEngine.Random.Range(3,10))+aa);
+        yield return new WaitForSeconds((UnityEngine.Random.Range(3,10))+delay);
         // Waits 3 to 9 s, then acts with 4-in-10 odds and only while timeKeeper is below
         // TimeGiven.
         if (!chacterBase.isdeath && UnityEngine.Random.Range(0, 10) <=3&& JMFUtils.wc.timeKeeper<JMFUtils.wc.TimeGiven)
