@@ -197,7 +197,7 @@ public class NumLv : MonoBehaviour {
 
 	IEnumerator stargo()
 	{
-		#region tikzxc
+		#region stars fly in
 		yield return new WaitForSeconds (0.3f);
 		
 		LeanTween.moveLocal (stars [0],new Vector3(-0.157568f, 0.1067955f, 0.1797273f), 1f).
