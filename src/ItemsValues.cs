@@ -76,10 +76,10 @@ public class ItemsValues:MonoBehaviour
 		ItemsBoulder.Add(new ItemClass(12800,0, 11, 960,   0, 700,0));
 	}
 
-	public static ItemClass getData(ItemsEnum chac, int Lv)
+	public static ItemClass getData(ItemsEnum item, int Lv)
 	{
 		ItemClass tmp=null;
-		switch (chac)
+		switch (item)
 		{
 			case ItemsEnum.ItemsGodsFinger:
 				if (Lv > ItemsGodsFinger.Count - 1)
